@@ -17,7 +17,7 @@ set +e
 xvfb-run -a mono "$runner" bin/Radar.Tests.dll -parallel none -noshadow 2>&1 | tee "$saida"
 rc=${PIPESTATUS[0]}
 set -e
-total=$(grep -Eo 'Total: [0-9]+' "$saida" | awk '{s+=$2} END{print s+0}')
-falhas=$(grep -Eo 'Failed: [0-9]+' "$saida" | awk '{s+=$2} END{print s+0}')
+total=$( (grep -Eo 'Total: [0-9]+' "$saida" || true) | awk '{s+=$2} END{print s+0}')
+falhas=$( (grep -Eo 'Failed: [0-9]+' "$saida" || true) | awk '{s+=$2} END{print s+0}')
 echo "$((total - falhas)) passed, $falhas failed"
 [ "$rc" -eq 0 ] && [ "$falhas" -eq 0 ]
