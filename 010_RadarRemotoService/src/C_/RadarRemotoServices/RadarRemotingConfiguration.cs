@@ -264,7 +264,7 @@ namespace RadarRemotoService
 		/// Verifica se ha objetos registrados no dominio, caso sim, desregistra-os,
 		/// pois a falta deste recurso impede o restart do servico
 		/// </summary>
-		private static void VerifyRegisteredChannels()
+		internal static void VerifyRegisteredChannels()
 		{
 			lock(typeof(RadarRemotingConfiguration))
 			{

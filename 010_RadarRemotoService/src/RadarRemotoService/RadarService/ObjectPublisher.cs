@@ -166,7 +166,7 @@ namespace RadarRemotoService
 		protected virtual Type[] GetTypesToPublish()
 		{
 			ArrayList result = new ArrayList();
-			string path = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+			string path = AppDomain.CurrentDomain.BaseDirectory;
 			if ((this.PublishedAssembliesFolders == null) || (this.PublishedAssembliesFolders.Length == 0))
 			{
 				this.GetTypesToPublishInFolder(path, ref result);
@@ -224,7 +224,7 @@ namespace RadarRemotoService
 				try
 				{
 					// Carrega cada tipo e verifica que todos eles são MarshalByRefObject
-					Type[] types = AppDomain.CurrentDomain.Load(assemblyName).GetExportedTypes();
+					Type[] types = AppDomain.CurrentDomain.Load(AssemblyName.GetAssemblyName(assemblyName)).GetExportedTypes();
 					foreach (Type type in types)
 					{
 						if (!type.IsAbstract && type.IsMarshalByRef && !this.IgnoreThis(type))

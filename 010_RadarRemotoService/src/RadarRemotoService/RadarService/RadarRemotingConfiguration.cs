@@ -160,8 +160,8 @@ namespace RadarRemotoService
 					if (keyValue != null)
 					{
 						result = keyValue.ToString();
-						if (!result.EndsWith("\\"))
-							result += "\\";
+						if (!result.EndsWith(Path.DirectorySeparatorChar.ToString()))
+							result += Path.DirectorySeparatorChar;
 					}
 
 				}
