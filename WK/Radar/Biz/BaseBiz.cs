@@ -10,8 +10,8 @@ namespace WK.Radar.Biz
 {
 	/// <summary>
 	/// Base das classes de negócio. Cada tipo de objeto fica num arquivo XML (XmlSerializer)
-	/// na pasta da empresa: &lt;dados&gt;/&lt;EMPRESA&gt;/&lt;Tipo&gt;.xml. Sem empresa no construtor,
-	/// usa a empresa aberta (RadarInstance.EmpresaAtual) no momento de cada chamada.
+	/// na pasta da empresa: &lt;dados&gt;/&lt;EMPRESA&gt;/&lt;Tipo&gt;.xml. Sem empresa no construtor
+	/// (ou com empresa nula) usa a empresa aberta (RadarInstance.EmpresaAtual) no momento de cada chamada.
 	/// </summary>
 	public abstract class BaseBiz
 	{
@@ -28,7 +28,7 @@ namespace WK.Radar.Biz
 		public Empresa Empresa
 		{
 			get { return temEmpresaPropria ? empresa : RadarInstance.EmpresaAtual; }
-			set { empresa = value; temEmpresaPropria = true; }
+			set { empresa = value; temEmpresaPropria = value != null; }
 		}
 
 		public bool TemEmpresaAberta
@@ -38,17 +38,25 @@ namespace WK.Radar.Biz
 
 		#region Armazenamento
 
-		private string GetArquivo(Type tipo)
+		private string GetArquivo(string nomeArquivo)
 		{
 			if (Empresa == null)
 				throw new InvalidOperationException("Nenhuma empresa aberta.");
-			return RadarInstalacao.GetDiretorioDados(Modulo.Nenhum, Empresa) + tipo.Name + ".xml";
+			return RadarInstalacao.GetDiretorioDados(Modulo.Nenhum, Empresa) + nomeArquivo;
 		}
 
 		/// <summary>Todos os objetos gravados do tipo.</summary>
 		protected List<T> LeTodos<T>()
 		{
-			string arquivo = GetArquivo(typeof(T));
+			return LeTodos<T>(typeof(T).Name + ".xml");
+		}
+
+		/// <summary>Todos os objetos gravados num arquivo de nome próprio da pasta da empresa (nenhum sem empresa aberta).</summary>
+		protected List<T> LeTodos<T>(string nomeArquivo)
+		{
+			if (Empresa == null)
+				return new List<T>();
+			string arquivo = GetArquivo(nomeArquivo);
 			if (!File.Exists(arquivo))
 				return new List<T>();
 			using (FileStream fs = File.OpenRead(arquivo))
@@ -57,7 +65,12 @@ namespace WK.Radar.Biz
 
 		protected void GravaTodos<T>(List<T> lista)
 		{
-			string arquivo = GetArquivo(typeof(T));
+			GravaTodos(lista, typeof(T).Name + ".xml");
+		}
+
+		protected void GravaTodos<T>(List<T> lista, string nomeArquivo)
+		{
+			string arquivo = GetArquivo(nomeArquivo);
 			using (FileStream fs = File.Create(arquivo))
 				new XmlSerializer(typeof(List<T>)).Serialize(fs, lista);
 		}

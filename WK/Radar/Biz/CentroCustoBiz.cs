@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using WK;
+using WK.Radar.Objetos;
+
+namespace WK.Radar.Biz
+{
+	/// <summary>
+	/// Centros de custos da empresa. Código e classificação são únicos; a classificação precisa do nível superior gravado.
+	/// </summary>
+	public class CentroCustoBiz : BaseBiz
+	{
+		private const string Entidade = "CentroCusto";
+		private const string MascaraPadrao = "##.##.##";
+
+		public CentroCustoBiz() {}
+
+		public CentroCustoBiz(Empresa empresa) : base(empresa) {}
+
+		/// <summary>Centros de custos em ordem de classificação.</summary>
+		public CentroCusto[] Busca()
+		{
+			List<CentroCusto> centros = LeTodos<CentroCusto>();
+			centros.Sort(delegate(CentroCusto a, CentroCusto b) { return string.CompareOrdinal(a.Classificacao, b.Classificacao); });
+			return centros.ToArray();
+		}
+
+		/// <summary>Centro de custos da classificação, ou null.</summary>
+		public CentroCusto Existe(string classificacao)
+		{
+			return LeTodos<CentroCusto>().Find(delegate(CentroCusto c) { return c.Classificacao == classificacao; });
+		}
+
+		/// <summary>Menor código livre a partir de 1.</summary>
+		public ushort PegaProximoCodigo()
+		{
+			List<CentroCusto> centros = LeTodos<CentroCusto>();
+			ushort codigo = 1;
+			while (centros.Exists(delegate(CentroCusto c) { return c.Codigo == codigo; }))
+				codigo++;
+			return codigo;
+		}
+
+		public void Grava(ref CentroCusto centroCusto)
+		{
+			CentroCusto centro = centroCusto;
+			List<CentroCusto> centros = LeTodos<CentroCusto>();
+			if (centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Codigo == centro.Codigo; }))
+				throw new WKBizException("Já existe um centro de custos com o código " + centro.Codigo + ".");
+			if (centro.Classificacao.Length > 0)
+			{
+				if (centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == centro.Classificacao; }))
+					throw new WKBizException("Esta classificação já existe");
+				string pai = ClassificacaoHelper.GetClassificacaoPai(centro.Classificacao);
+				if (pai.Length > 0 && !centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == pai; }))
+					throw new WKBizException("Esta classificação não possui um nível superior válido");
+			}
+			GravaObjeto(ref centroCusto);
+		}
+
+		/// <summary>Máscara e forma de acesso ao código dos centros de custos na empresa.</summary>
+		public FormasAcesso LeFormasAcesso()
+		{
+			return new FormasAcessoBiz(Empresa).Le(Entidade, MascaraPadrao);
+		}
+
+		public void GravaFormasAcesso(FormasAcesso formasAcesso)
+		{
+			new FormasAcessoBiz(Empresa).Grava(Entidade, formasAcesso);
+		}
+	}
+}
