@@ -1,4 +1,9 @@
-// Namespace WK.Core: importado pelos programas; ainda sem tipos que eles chamem.
 namespace WK.Core
 {
+	/// <summary>
+	/// Os programas importam o namespace WK.Core sem chamar nenhum tipo dele; este tipo interno faz o namespace existir no assembly.
+	/// </summary>
+	internal static class Core
+	{
+	}
 }
