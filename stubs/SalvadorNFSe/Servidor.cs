@@ -132,11 +132,11 @@ namespace SalvadorNFSe
 		{
 			if (args.Length < 2)
 			{
-				Console.Error.WriteLine("uso: SalvadorNFSe.exe <servidor.pfx> <senha> [porta, padrão 8118]");
+				Console.Error.WriteLine("uso: SalvadorNFSe.exe <servidor.pfx> <senha> [porta, padrão 8543]");
 				return 2;
 			}
 			Servidor servidor = new Servidor(new X509Certificate2(args[0], args[1]));
-			int porta = servidor.Inicia(args.Length > 2 ? int.Parse(args[2]) : 8118);
+			int porta = servidor.Inicia(args.Length > 2 ? int.Parse(args[2]) : 8543);
 			Console.WriteLine("NFS-e Salvador (substituto) escutando em 127.0.0.1:{0}", porta);
 			Thread.Sleep(Timeout.Infinite);
 			return 0;
