@@ -1,0 +1,20 @@
+namespace WK
+{
+	/// <summary>
+	/// Conversões de texto digitado.
+	/// </summary>
+	public sealed class Conversao
+	{
+		private Conversao() {}
+
+		/// <summary>
+		/// Texto em ushort: vazio é 0; texto que não é número (ou passa de 65535) dá erro.
+		/// </summary>
+		public static ushort ParaUshort(string texto)
+		{
+			if (texto == null || texto.Trim().Length == 0)
+				return 0;
+			return ushort.Parse(texto.Trim());
+		}
+	}
+}

@@ -1,0 +1,78 @@
+using System.Windows.Forms;
+using WK.Windows;
+using WK.Windows.Forms;
+
+namespace WK.Radar.Windows
+{
+	/// <summary>
+	/// Formulário de cadastro do Radar: tem o editor de registros; os controles de dados
+	/// (DataControlsParent) só ficam habilitados com uma empresa aberta; o título mostra a empresa.
+	/// </summary>
+	public class RadarDataForm : Form
+	{
+		private RegistroEditor editor;
+		private Control dataControlsParent;
+
+		public RadarDataForm()
+		{
+			RadarInstance.AbriuEmpresa += new EmpresaEventHandler(OnEmpresa);
+			RadarInstance.FechouEmpresa += new EmpresaEventHandler(OnEmpresa);
+		}
+
+		public RegistroEditor Editor
+		{
+			get { return editor; }
+			set { editor = value; }
+		}
+
+		public Control DataControlsParent
+		{
+			get { return dataControlsParent; }
+			set
+			{
+				dataControlsParent = value;
+				dataControlsParent.Enabled = RadarInstance.TemEmpresaAberta;
+			}
+		}
+
+		public void SetFocusIn(Control controle)
+		{
+			controle.Select();
+		}
+
+		public DialogResult MessageBox(string mensagem)
+		{
+			return System.Windows.Forms.MessageBox.Show(this, mensagem, WinApp.Current.Nome, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		protected override void OnLoad(System.EventArgs e)
+		{
+			AtualizaTitulo();
+			base.OnLoad(e);
+		}
+
+		private void OnEmpresa(object sender, EmpresaEventArgs e)
+		{
+			if (dataControlsParent != null)
+				dataControlsParent.Enabled = RadarInstance.TemEmpresaAberta;
+			AtualizaTitulo();
+		}
+
+		private void AtualizaTitulo()
+		{
+			Text = WinApp.Current.Titulo + (RadarInstance.TemEmpresaAberta ? " - " + RadarInstance.EmpresaAtual.Codigo : "");
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				RadarInstance.AbriuEmpresa -= new EmpresaEventHandler(OnEmpresa);
+				RadarInstance.FechouEmpresa -= new EmpresaEventHandler(OnEmpresa);
+				if (editor != null)
+					editor.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

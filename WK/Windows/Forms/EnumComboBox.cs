@@ -1,0 +1,69 @@
+using System;
+using System.Windows.Forms;
+using WK.Core;
+
+namespace WK.Windows.Forms
+{
+	/// <summary>
+	/// Caixa de escolha dos valores de um enum, mostrados pela Description de cada valor (Enumeracao).
+	/// </summary>
+	public class EnumComboBox : ComboBox
+	{
+		private Type tipoEnum;
+		private string[] filtro = new string[0];
+
+		/// <summary>Um valor do enum como item da lista.</summary>
+		private class Item
+		{
+			public object Valor;
+
+			public override string ToString()
+			{
+				return Enumeracao.GetDescricao(Valor);
+			}
+		}
+
+		public EnumComboBox(Type tipoEnum)
+		{
+			this.tipoEnum = tipoEnum;
+			CarregaItens();
+		}
+
+		/// <summary>Nomes dos valores a mostrar; vazio mostra todos.</summary>
+		public string[] Filtro
+		{
+			get { return filtro; }
+			set
+			{
+				filtro = value;
+				CarregaItens();
+			}
+		}
+
+		/// <summary>Valor escolhido; null sem escolha.</summary>
+		public object SelectedEnumValue
+		{
+			get { return SelectedItem == null ? null : ((Item)SelectedItem).Valor; }
+			set
+			{
+				Item escolhido = null;
+				foreach (Item item in Items)
+					if (item.Valor.Equals(value))
+						escolhido = item;
+				SelectedItem = escolhido;
+			}
+		}
+
+		private void CarregaItens()
+		{
+			Items.Clear();
+			foreach (object valor in Enum.GetValues(tipoEnum))
+				if (filtro.Length == 0 || Array.IndexOf(filtro, valor.ToString()) != -1)
+				{
+					Item item = new Item();
+					item.Valor = valor;
+					Items.Add(item);
+				}
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System.Windows.Forms;
+
+namespace WK.Windows.Forms
+{
+	/// <summary>
+	/// Caixa de texto; Numerico aceita só algarismos.
+	/// </summary>
+	public class WKTextBox : TextBox
+	{
+		private bool numerico;
+
+		public bool Numerico
+		{
+			get { return numerico; }
+			set { numerico = value; }
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			if (numerico && !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar))
+				e.Handled = true;
+			base.OnKeyPress(e);
+		}
+	}
+
+	public class WKSplitter : Splitter
+	{
+	}
+}
