@@ -164,10 +164,10 @@ namespace DFSituac
 			this.radarToolBar.LocalizarToolBarButton.Visible = false;
 			this.radarToolBar.SobreToolBarButton.Visible = false;
 			this.radarToolBar.AcoesSeparatorToolBarButton.Visible = false;
+			situacaoList = new ArrayList();
 			this.Editor.OnInclusao();
 
 			this.CatCheckBox.Enabled = false;
-			situacaoList = new ArrayList();
 		}
 
         /// <summary>
@@ -489,14 +489,12 @@ namespace DFSituac
             this.radarCommandList.SetCommand(this.importacaoMenuItem, null);
             this.importacaoMenuItem.Index = 3;
             this.importacaoMenuItem.Text = "&Importar...";
-            this.importacaoMenuItem.Click += new System.EventHandler(this.importacaoCommand_CommandExecute);
             // 
             // exportacaoMenuItem
             // 
             this.radarCommandList.SetCommand(this.exportacaoMenuItem, null);
             this.exportacaoMenuItem.Index = 4;
             this.exportacaoMenuItem.Text = "&Exportar...";
-            this.exportacaoMenuItem.Click += new System.EventHandler(this.exportacaoCommand_CommandExecute);
             // 
             // separator1MenuItem
             // 
