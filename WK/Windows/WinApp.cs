@@ -39,11 +39,6 @@ namespace WK.Windows
 			set { titulo = value; }
 		}
 
-		public Form MainForm
-		{
-			get { return mainForm; }
-		}
-
 		/// <summary>
 		/// Cria o formulário principal e roda o programa até ele fechar. Um erro não tratado
 		/// num evento é mostrado ao usuário e o programa continua.

@@ -205,7 +205,7 @@ namespace Radar.Tests.DFSituac
 			Assert.False(RadarInstance.TemEmpresaAberta);
 			Assert.Equal(0, Grid.GridControl.Rows.Count);
 			Assert.False(C<Panel>("dataPanel").Enabled);
-			Assert.Equal("Nenhuma empresa aberta", C<RadarStatusBar>("radarStatusBar").Empresa);
+			Assert.Equal("Nenhuma empresa aberta", C<RadarStatusBar>("radarStatusBar").Panels[1].Text);
 			RadarInstance.AbreEmpresa("OUTRA");
 			Assert.Equal(0, Grid.GridControl.Rows.Count);
 			RadarInstance.AbreEmpresa("EMP");

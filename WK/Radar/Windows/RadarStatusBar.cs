@@ -26,11 +26,6 @@ namespace WK.Radar.Windows
 			set { mensagemPanel.Text = value; }
 		}
 
-		public string Empresa
-		{
-			get { return empresaPanel.Text; }
-		}
-
 		private void OnEmpresa(object sender, EmpresaEventArgs e)
 		{
 			empresaPanel.Text = RadarInstance.TemEmpresaAberta ? "Empresa: " + RadarInstance.EmpresaAtual.Codigo : "Nenhuma empresa aberta";
