@@ -38,10 +38,10 @@ namespace Radar.Tests.Framework
 				Assert.Equal("dois", a.Existe(3).Descricao);
 				Assert.Null(a.Existe(2));
 				Situacao repetida = Nova(1, "outra");
-				Exception erro = Assert.Throws<InvalidOperationException>(delegate { a.Grava(ref repetida); });
+				Exception erro = Assert.Throws<WKBizException>(delegate { a.Grava(ref repetida); });
 				Assert.Contains("código 1: um", erro.Message);
 
-				Assert.Throws<InvalidOperationException>(delegate { semEmpresa.Busca(); });
+				Assert.Empty(semEmpresa.Busca());
 				RadarInstance.AbreEmpresa("A");
 				Assert.Equal(2, semEmpresa.Busca().Count);
 				RadarInstance.AbreEmpresa("B");

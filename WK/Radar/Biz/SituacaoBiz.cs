@@ -38,7 +38,7 @@ namespace WK.Radar.Biz
 		{
 			Situacao outra = Existe(situacao.Codigo);
 			if (outra != null && outra.Id != situacao.Id)
-				throw new InvalidOperationException(string.Format("Já existe uma situação com o código {0}: {1}.", outra.Codigo, outra.Descricao));
+				throw new WKBizException(string.Format("Já existe uma situação com o código {0}: {1}.", outra.Codigo, outra.Descricao));
 			GravaObjeto(ref situacao);
 		}
 	}
