@@ -60,6 +60,17 @@ namespace WK.Radar
 			if (InicializouEmpresa != null) InicializouEmpresa(null, e);
 		}
 
+		/// <summary>
+		/// Avisa o Gerenciador do Radar que os dados do tipo dado (código do Gerenciador) mudaram na empresa aberta:
+		/// o código e a hora ficam no arquivo GeAutoBaixar.txt da pasta da empresa, à espera do Gerenciador.
+		/// </summary>
+		public static void GeAutoBaixar(int codigo)
+		{
+			if (empresaAtual != null)
+				File.AppendAllText(RadarInstalacao.GetDiretorioDados(Modulo.Nenhum, empresaAtual) + "GeAutoBaixar.txt",
+					string.Format("{0};{1:dd/MM/yyyy HH:mm:ss}", codigo, DateTime.Now) + Environment.NewLine);
+		}
+
 		public static void FechaEmpresa()
 		{
 			if (empresaAtual == null) return;

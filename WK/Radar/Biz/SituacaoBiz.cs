@@ -31,6 +31,12 @@ namespace WK.Radar.Biz
 			return LeTodos<Situacao>().Find(delegate(Situacao s) { return s.Codigo == codigo; });
 		}
 
+		/// <summary>A situação do Id, ou null.</summary>
+		public Situacao Le(int id)
+		{
+			return LeTodos<Situacao>().Find(delegate(Situacao s) { return s.Id == id; });
+		}
+
 		/// <summary>
 		/// Grava a situação (a nova recebe o próximo Id). O código não pode ser o de outra situação.
 		/// </summary>

@@ -67,6 +67,12 @@ namespace WK.Radar.Objetos
 			int comparacao = idFuncionario.CompareTo(outro.idFuncionario);
 			return comparacao != 0 ? comparacao : inicio.CompareTo(outro.inicio);
 		}
+
+		/// <summary>O Id (chave do afastamento no log).</summary>
+		public override int GetHashCode()
+		{
+			return id;
+		}
 	}
 
 	/// <summary>

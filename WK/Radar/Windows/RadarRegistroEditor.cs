@@ -1,4 +1,5 @@
 using System.Collections;
+using WK.Radar.Integracao.Radar;
 using WK.Windows.Forms;
 
 namespace WK.Radar.Windows
@@ -22,6 +23,18 @@ namespace WK.Radar.Windows
 		{
 			get { return statusBar; }
 			set { statusBar = value; }
+		}
+
+		/// <summary>Registra no log da empresa a inclusão (ou alteração) do registro.</summary>
+		protected void LogInclusao(int chave, RadarLog.TipoProcessoLog tipo, string texto)
+		{
+			RadarLog.Grava("Inclusão", chave, tipo, texto);
+		}
+
+		/// <summary>Registra no log da empresa a exclusão do registro.</summary>
+		protected void LogExclusao(int chave, RadarLog.TipoProcessoLog tipo, string texto)
+		{
+			RadarLog.Grava("Exclusão", chave, tipo, texto);
 		}
 
 		private void OnFechouEmpresa(object sender, EmpresaEventArgs e)
