@@ -264,6 +264,12 @@ namespace DFAfast
 		private void OnFechouEmpresa(object sender, WK.Radar.EmpresaEventArgs e)
 		{
 			categoriaBiz = null;
+			// Os objetos de negócio foram criados com a empresa que fechou
+			afastamentoBiz = null;
+			situacaoBiz = null;
+			funcionarioBiz = null;
+			historicoBiz = null;
+			filialBiz = null;
 		}
 
 		#endregion Private Methods
