@@ -93,6 +93,19 @@ namespace WK.Radar.Biz
 			GravaTodos(deptos);
 		}
 
+		/// <summary>Refaz as classificações de todos os departamentos na largura dos níveis da máscara.</summary>
+		public void TrocaMascara(string mascara)
+		{
+			List<Departamento> deptos = LeTodos<Departamento>();
+			foreach (Departamento depto in deptos)
+			{
+				string classificacao = depto.Classificacao;
+				ClassificacaoHelper.TrocaClassificacao(mascara, ref classificacao);
+				depto.Classificacao = classificacao;
+			}
+			GravaTodos(deptos);
+		}
+
 		/// <summary>Máscara e forma de acesso ao código dos departamentos na empresa.</summary>
 		public FormasAcesso LeFormasAcesso()
 		{

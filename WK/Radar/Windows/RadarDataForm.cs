@@ -40,6 +40,13 @@ namespace WK.Radar.Windows
 			controle.Select();
 		}
 
+		/// <summary>Põe o foco no primeiro controle de dados que o aceita, na ordem de tabulação.</summary>
+		public void SetFocusInPrimeiroControle()
+		{
+			if (dataControlsParent != null)
+				dataControlsParent.SelectNextControl(null, true, true, true, false);
+		}
+
 		public DialogResult MessageBox(string mensagem)
 		{
 			return System.Windows.Forms.MessageBox.Show(this, mensagem, WinApp.Current.Nome, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -57,7 +57,8 @@ namespace WK.Windows.Forms
 		{
 			Items.Clear();
 			foreach (object valor in Enum.GetValues(tipoEnum))
-				if (filtro.Length == 0 || Array.IndexOf(filtro, valor.ToString()) != -1)
+				if ((filtro.Length == 0 || Array.IndexOf(filtro, valor.ToString()) != -1)
+					&& (Items.Count == 0 || !((Item)Items[Items.Count - 1]).Valor.Equals(valor)))	// dois nomes, um valor: um item
 				{
 					Item item = new Item();
 					item.Valor = valor;

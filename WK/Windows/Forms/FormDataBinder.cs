@@ -11,12 +11,15 @@ namespace WK.Windows.Forms
 	public enum DataBindActions
 	{
 		Display = 1,
-		Update = 2
+		Update = 2,
+		Get = 4,
+		AfterUpdate = 8
 	}
 
 	public enum DataBindFormat
 	{
-		Date
+		Date,
+		None
 	}
 
 	/// <summary>
