@@ -171,6 +171,8 @@ namespace DFDepto
 				MessageBox(ex.Message.ToString());
 			}
 			HabilitaCampos();
+			ListReload(false);
+			departamentoTreeView.SelectedNode = departamentoTreeView.Nodes[0];
 		}
 
 		private void OnRegistroGravado(object sender, WK.Windows.Forms.RegistroEventArgs e)
