@@ -221,23 +221,20 @@ namespace Radar.Tests.DFDepto
 			Guarda("01", "1", "Administração");
 			Formas("##.##", TipoFormaAcesso.Sugestion);
 			RadarInstance.AbreEmpresa("EMP");
-			Action<string>[] erros = {
-				delegate(string t) { Classif.Text = t; }, delegate(string t) { Classif.Text = t; }, delegate(string t) { Classif.Text = t; },
-				delegate(string t) { Classif.Text = t; }, delegate(string t) { Classif.Text = t; }, delegate(string t) { Classif.Text = t; },
-				delegate(string t) { C<WKTextBox>("descricaoWkTextBox").Text = t; }, delegate(string t) { C<WKTextBox>("minFuncionariosWkTextBox").Text = t; },
-				delegate(string t) { Codigo.Text = t; } };
+			WKTextBox descricao = C<WKTextBox>("descricaoWkTextBox");
+			TextBox[] caixas = { Classif, Classif, Classif, Classif, Classif, Classif, descricao, C<WKTextBox>("minFuncionariosWkTextBox"), Codigo };
 			string[] valores = { "", "01", "03.01", "2", "02.", "02.01.01", "", "70000", "1" };
 			string[] mensagens = { "Classificação inválida", "Esta classificação já existe", "Esta classificação não possui um nível superior válido",
 				"A classificação não segue o padrão da máscara selecionada", "A classificação não segue o padrão da máscara selecionada",
 				"A classificação não segue o padrão da máscara selecionada", "É necessário informar uma descrição",
 				"O valor excede o tamanho permitido para o campo Mín. de empregados", "Esse código já existe" };
-			for (int i = 0; i < erros.Length; i++)
+			for (int i = 0; i < caixas.Length; i++)
 			{
 				form.Editor.OnInclusao();
 				Codigo.Text = "7";
 				Classif.Text = "02";
-				C<WKTextBox>("descricaoWkTextBox").Text = "Vendas";
-				erros[i](valores[i]);
+				descricao.Text = "Vendas";
+				caixas[i].Text = valores[i];
 				Assert.Contains(mensagens[i], OkComErro());
 				Assert.Equal("|01 1 Administração 0", Gravados("EMP"));
 			}
