@@ -16,5 +16,13 @@ namespace WK
 				return 0;
 			return ushort.Parse(texto.Trim());
 		}
+
+		/// <summary>Texto em int: vazio ou que não é número é 0.</summary>
+		public static int ParaInt(string texto)
+		{
+			int valor;
+			int.TryParse(texto, out valor);
+			return valor;
+		}
 	}
 }

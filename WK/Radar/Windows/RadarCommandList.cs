@@ -29,7 +29,7 @@ namespace WK.Radar.Windows
 		private RegistroEditor editorLigado;
 
 		private Command abreEmpresaCommand, fechaEmpresaCommand, atualizarCommand, alteracaoConsultaCommand;
-		private Command incluirCommand, limparCommand, imprimirCommand, sairCommand;
+		private Command incluirCommand, excluirCommand, limparCommand, imprimirCommand, sairCommand;
 		private Command recortarCommand, copiarCommand, colarCommand;
 		private Command exibirBarraFerramentasCommand, exibirBarraStatusCommand, emptyCommand;
 		private Command sobreCommand, ajudaDoRadarCommand, conteudoEIndiceCommand;
@@ -41,6 +41,7 @@ namespace WK.Radar.Windows
 			atualizarCommand = Cria("Atualizar", "Relê os dados da empresa", new EventHandler(OnAtualizar));
 			alteracaoConsultaCommand = Cria("Ação", "Mostra se o registro está em inclusão ou em alteração", null);
 			incluirCommand = Cria("Incluir", "Começa um registro novo", new EventHandler(OnIncluir));
+			excluirCommand = Cria("Excluir", "Exclui o registro em alteração", new EventHandler(OnExcluir));
 			limparCommand = Cria("Limpar", "Desfaz o que foi digitado no registro", new EventHandler(OnLimpar));
 			imprimirCommand = Cria("Imprimir", "Imprime a lista", new EventHandler(OnImprimir));
 			sairCommand = Cria("Sair", "Fecha o programa", new EventHandler(OnSair));
@@ -55,7 +56,7 @@ namespace WK.Radar.Windows
 			conteudoEIndiceCommand = Cria("Conteúdo e Índice", "Mostra o conteúdo da ajuda do programa", new EventHandler(OnConteudoEIndice));
 			exibirBarraFerramentasCommand.Checked = true;
 			exibirBarraStatusCommand.Checked = true;
-			comandosDados = new Command[] { fechaEmpresaCommand, atualizarCommand, incluirCommand, limparCommand, imprimirCommand };
+			comandosDados = new Command[] { fechaEmpresaCommand, atualizarCommand, incluirCommand, excluirCommand, limparCommand, imprimirCommand };
 			RadarInstance.AbriuEmpresa += new EmpresaEventHandler(OnEmpresa);
 			RadarInstance.FechouEmpresa += new EmpresaEventHandler(OnEmpresa);
 			OnEmpresa(null, null);
@@ -74,6 +75,7 @@ namespace WK.Radar.Windows
 		public Command AtualizarCommand { get { return atualizarCommand; } }
 		public Command AlteracaoConsultaCommand { get { return alteracaoConsultaCommand; } }
 		public Command IncluirCommand { get { return incluirCommand; } }
+		public Command ExcluirCommand { get { return excluirCommand; } }
 		public Command LimparCommand { get { return limparCommand; } }
 		public Command ImprimirCommand { get { return imprimirCommand; } }
 		public Command SairCommand { get { return sairCommand; } }
@@ -261,6 +263,13 @@ namespace WK.Radar.Windows
 		private void OnIncluir(object sender, EventArgs e)
 		{
 			Editor.OnInclusao();
+		}
+
+		/// <summary>Exclui o registro em alteração e volta à inclusão.</summary>
+		private void OnExcluir(object sender, EventArgs e)
+		{
+			if (!Editor.EmInclusao && Editor.Exclui())
+				Editor.OnInclusao();
 		}
 
 		/// <summary>Na inclusão, recomeça; na alteração, mostra de novo os registros como estavam.</summary>

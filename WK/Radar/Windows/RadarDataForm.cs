@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 using WK.Windows;
 using WK.Windows.Forms;
@@ -7,6 +9,7 @@ namespace WK.Radar.Windows
 	/// <summary>
 	/// Formulário de cadastro do Radar: tem o editor de registros; os controles de dados
 	/// (DataControlsParent) só ficam habilitados com uma empresa aberta; o título mostra a empresa.
+	/// Chamado com -E&lt;empresa&gt; (por outro programa do Radar), abre essa empresa antes do Load.
 	/// </summary>
 	public class RadarDataForm : Form
 	{
@@ -40,6 +43,13 @@ namespace WK.Radar.Windows
 			controle.Select();
 		}
 
+		/// <summary>Foco no primeiro controle de dados, na ordem de tabulação.</summary>
+		public void SetFocusInPrimeiroControle()
+		{
+			if (dataControlsParent != null)
+				dataControlsParent.SelectNextControl(null, true, true, true, false);
+		}
+
 		public DialogResult MessageBox(string mensagem)
 		{
 			return System.Windows.Forms.MessageBox.Show(this, mensagem, WinApp.Current.Nome, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -47,8 +57,27 @@ namespace WK.Radar.Windows
 
 		protected override void OnLoad(System.EventArgs e)
 		{
+			AbreEmpresaDaLinhaDeComando();
 			AtualizaTitulo();
 			base.OnLoad(e);
+		}
+
+		private void AbreEmpresaDaLinhaDeComando()
+		{
+			if (RadarInstance.TemEmpresaAberta)
+				return;
+			foreach (string argumento in Environment.GetCommandLineArgs())
+				if (argumento.StartsWith("-E") && argumento.Length > 2)
+				{
+					try
+					{
+						RadarInstance.AbreEmpresa(argumento.Substring(2));
+					}
+					catch (DirectoryNotFoundException ex)
+					{
+						MessageBox(ex.Message);
+					}
+				}
 		}
 
 		private void OnEmpresa(object sender, EmpresaEventArgs e)

@@ -5,7 +5,7 @@ namespace WK.Radar.Windows
 {
 	/// <summary>
 	/// Barra de ferramentas padrão do Radar: um botão por comando padrão da RadarCommandList.
-	/// Os botões sem comando (Excluir, Filtro, Localizar) ficam desabilitados.
+	/// Os botões sem comando (Filtro, Localizar) ficam desabilitados.
 	/// </summary>
 	public class RadarToolBar : ToolBar
 	{
@@ -41,6 +41,7 @@ namespace WK.Radar.Windows
 				ButtonSize = System.Drawing.Size.Empty;
 				radarCommandList.SetCommand(abreEmpresaToolBarButton, radarCommandList.AbreEmpresaCommand);
 				radarCommandList.SetCommand(incluirToolBarButton, radarCommandList.IncluirCommand);
+				radarCommandList.SetCommand(excluirToolBarButton, radarCommandList.ExcluirCommand);
 				radarCommandList.SetCommand(limparToolBarButton, radarCommandList.LimparCommand);
 				radarCommandList.SetCommand(imprimirToolBarButton, radarCommandList.ImprimirCommand);
 				radarCommandList.SetCommand(atualizarToolBarButton, radarCommandList.AtualizarCommand);

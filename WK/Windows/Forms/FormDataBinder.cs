@@ -11,12 +11,14 @@ namespace WK.Windows.Forms
 	public enum DataBindActions
 	{
 		Display = 1,
-		Update = 2
+		Update = 2,
+		UpdateOnly = 4
 	}
 
 	public enum DataBindFormat
 	{
-		Date
+		Date,
+		Normal
 	}
 
 	/// <summary>

@@ -182,6 +182,16 @@ namespace WK.Windows.Forms
 			Dispara(RegistrosGravados);
 		}
 
+		/// <summary>
+		/// Exclui os registros selecionados (ExcluiRegistros) e avisa que foram excluídos (RegistrosExcluidos).
+		/// </summary>
+		public virtual bool Exclui()
+		{
+			Dispara(ExcluiRegistros);
+			Dispara(RegistrosExcluidos);
+			return true;
+		}
+
 		protected void OnDataSourceAlterado()
 		{
 			if (DataSourceAlterado != null)

@@ -106,7 +106,8 @@ namespace WK.Windows.Forms
 
 	/// <summary>
 	/// Grade da lista de um cadastro. Mostra DataSource, ou a lista do editor; escolher uma linha
-	/// põe o seu objeto em alteração no editor; relê a lista quando o editor grava ou a recarrega.
+	/// põe o seu objeto em alteração no editor; relê a lista quando o editor grava, exclui (tirando
+	/// os excluídos do DataSource) ou a recarrega.
 	/// </summary>
 	public class WKGrid : UserControl, ISupportInitialize
 	{
@@ -147,7 +148,7 @@ namespace WK.Windows.Forms
 			{
 				editor = value;
 				editor.RegistrosGravados += new RegistroEventHandler(OnRegistrosAlterados);
-				editor.RegistrosExcluidos += new RegistroEventHandler(OnRegistrosAlterados);
+				editor.RegistrosExcluidos += new RegistroEventHandler(OnRegistrosExcluidos);
 				editor.DataSourceAlterado += new EventHandler(OnDataSourceAlterado);
 				Reload();
 			}
@@ -298,6 +299,20 @@ namespace WK.Windows.Forms
 
 		private void OnRegistrosAlterados(object sender, RegistroEventArgs e)
 		{
+			Reload();
+		}
+
+		private void OnRegistrosExcluidos(object sender, RegistroEventArgs e)
+		{
+			if (dataSource is IEnumerable)
+			{
+				ArrayList excluidos = new ArrayList(e.Registros.GetIniciais());
+				ArrayList restantes = new ArrayList();
+				foreach (object item in (IEnumerable)dataSource)
+					if (!excluidos.Contains(item))
+						restantes.Add(item);
+				dataSource = restantes;
+			}
 			Reload();
 		}
 
