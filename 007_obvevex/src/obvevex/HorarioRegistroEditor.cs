@@ -13,7 +13,7 @@ namespace ObveVex {
 	internal sealed class HorarioRegistroEditor : RadarRegistroEditor {
 		internal HorarioBiz HorarioBiz {
 			get {
-				if ( horarioBiz == null ) { horarioBiz = new HorarioBiz( RadarInstance.EmpresaAtual ); }
+				if ( horarioBiz == null ) { horarioBiz = new HorarioBiz(); }
 				return horarioBiz;
 			}
 		}
@@ -55,7 +55,10 @@ namespace ObveVex {
 		}
 
 		private void OnExcluiRegistros( object sender, RegistroEventArgs e ) {
-			
+			object[] editados = e.Registros.GetEditados();
+			for ( int i = 0; i < editados.Length; i++ ) {
+				HorarioBiz.Exclui( (Horario)editados[i] );
+			}
 		}
 
 		private void OnRegistrosExcluidos( object sender, RegistroEventArgs e ) {

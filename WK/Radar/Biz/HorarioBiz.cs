@@ -41,6 +41,14 @@ namespace WK.Radar.Biz
 			return horarios.ToArray();
 		}
 
+		/// <summary>Horários do usuário, sem os do sistema (que toda empresa tem): os que a exportação grava.</summary>
+		public Horario[] Busca()
+		{
+			HorarioFiltro filtro = new HorarioFiltro();
+			filtro.TrazerHorarioSistema = false;
+			return Busca(filtro);
+		}
+
 		public Horario Le(int id)
 		{
 			return LeHorarios().Find(delegate(Horario h) { return h.Id == id; });
