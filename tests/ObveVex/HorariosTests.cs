@@ -196,6 +196,11 @@ namespace Radar.Tests.ObveVex
 			Assert.True(form.Editor.EmInclusao);
 			Assert.Equal("7", C<WKTextBox>("codigoTextBox").Text);
 			Assert.Equal("", C<WKTextBox>("descricaoTextBox").Text);
+			Codigo("1");
+			using (new Dialogo())
+				Codigo("252");
+			Assert.True(form.Editor.EmInclusao);
+			Assert.Equal("2", C<WKTextBox>("codigoTextBox").Text);
 		}
 
 		[Fact]

@@ -1231,6 +1231,7 @@ namespace ObveVex
                     {
                         this.MessageBox("Os códigos (251, 252, 254, 255) são reservados pelo sistema");
                         this.SugereCodigo();
+                        codigo = Conversao.ParaUshort(this.codigoTextBox.Text);
                     }
                 }
 
