@@ -17,12 +17,13 @@ namespace WK
 			return ushort.Parse(texto.Trim());
 		}
 
-		/// <summary>Texto em int: vazio ou que não é número é 0.</summary>
+		/// <summary>
+		/// Texto em int; vazio ou texto que não é número dá 0.
+		/// </summary>
 		public static int ParaInt(string texto)
 		{
 			int valor;
-			int.TryParse(texto, out valor);
-			return valor;
+			return texto != null && int.TryParse(texto.Trim(), out valor) ? valor : 0;
 		}
 	}
 }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Windows.Forms;
 using WK.Windows;
 using WK.Windows.Forms;
@@ -9,7 +7,6 @@ namespace WK.Radar.Windows
 	/// <summary>
 	/// Formulário de cadastro do Radar: tem o editor de registros; os controles de dados
 	/// (DataControlsParent) só ficam habilitados com uma empresa aberta; o título mostra a empresa.
-	/// Chamado com -E&lt;empresa&gt; (por outro programa do Radar), abre essa empresa antes do Load.
 	/// </summary>
 	public class RadarDataForm : Form
 	{
@@ -47,7 +44,7 @@ namespace WK.Radar.Windows
 		public void SetFocusInPrimeiroControle()
 		{
 			if (dataControlsParent != null)
-				dataControlsParent.SelectNextControl(null, true, true, true, false);
+				dataControlsParent.SelectNextControl(null, true, true, true, true);
 		}
 
 		public DialogResult MessageBox(string mensagem)
@@ -57,27 +54,9 @@ namespace WK.Radar.Windows
 
 		protected override void OnLoad(System.EventArgs e)
 		{
-			AbreEmpresaDaLinhaDeComando();
+			RadarWinApp.AbreEmpresaLinhaComando();
 			AtualizaTitulo();
 			base.OnLoad(e);
-		}
-
-		private void AbreEmpresaDaLinhaDeComando()
-		{
-			if (RadarInstance.TemEmpresaAberta)
-				return;
-			foreach (string argumento in Environment.GetCommandLineArgs())
-				if (argumento.StartsWith("-E") && argumento.Length > 2)
-				{
-					try
-					{
-						RadarInstance.AbreEmpresa(argumento.Substring(2));
-					}
-					catch (DirectoryNotFoundException ex)
-					{
-						MessageBox(ex.Message);
-					}
-				}
 		}
 
 		private void OnEmpresa(object sender, EmpresaEventArgs e)

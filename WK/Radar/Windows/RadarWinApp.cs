@@ -1,3 +1,4 @@
+using System;
 using WK.Windows;
 
 namespace WK.Radar.Windows
@@ -7,6 +8,8 @@ namespace WK.Radar.Windows
 	/// </summary>
 	public class RadarWinApp : WinApp
 	{
+		private static bool leuEmpresaLinhaComando;
+
 		public static new RadarWinApp Current
 		{
 			get { return WinApp.Current as RadarWinApp; }
@@ -19,6 +22,20 @@ namespace WK.Radar.Windows
 		{
 			if (RadarInstance.TemEmpresaAberta)
 				RadarInstance.AbreEmpresa(RadarInstance.EmpresaAtual.Codigo);
+		}
+
+		/// <summary>
+		/// Abre, uma vez, a empresa passada na linha de comando (-E&lt;empresa&gt;, como ExecutaProgramaRadar
+		/// a passa); chamado ao carregar o formulário principal, antes do seu Load.
+		/// </summary>
+		internal static void AbreEmpresaLinhaComando()
+		{
+			if (leuEmpresaLinhaComando)
+				return;
+			leuEmpresaLinhaComando = true;
+			foreach (string argumento in Environment.GetCommandLineArgs())
+				if (argumento.StartsWith("-E") && argumento.Length > 2)
+					RadarInstance.AbreEmpresa(argumento.Substring(2));
 		}
 	}
 }
