@@ -16,5 +16,14 @@ namespace WK
 				return 0;
 			return ushort.Parse(texto.Trim());
 		}
+
+		/// <summary>
+		/// Texto em int; vazio ou texto que não é número dá 0.
+		/// </summary>
+		public static int ParaInt(string texto)
+		{
+			int valor;
+			return texto != null && int.TryParse(texto.Trim(), out valor) ? valor : 0;
+		}
 	}
 }

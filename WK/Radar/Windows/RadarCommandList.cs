@@ -41,7 +41,7 @@ namespace WK.Radar.Windows
 			atualizarCommand = Cria("Atualizar", "Relê os dados da empresa", new EventHandler(OnAtualizar));
 			alteracaoConsultaCommand = Cria("Ação", "Mostra se o registro está em inclusão ou em alteração", null);
 			incluirCommand = Cria("Incluir", "Começa um registro novo", new EventHandler(OnIncluir));
-			excluirCommand = Cria("Excluir", "Exclui o registro escolhido na lista", new EventHandler(OnExcluir));
+			excluirCommand = Cria("Excluir", "Exclui o registro em alteração", new EventHandler(OnExcluir));
 			limparCommand = Cria("Limpar", "Desfaz o que foi digitado no registro", new EventHandler(OnLimpar));
 			imprimirCommand = Cria("Imprimir", "Imprime a lista", new EventHandler(OnImprimir));
 			sairCommand = Cria("Sair", "Fecha o programa", new EventHandler(OnSair));
@@ -265,7 +265,7 @@ namespace WK.Radar.Windows
 			Editor.OnInclusao();
 		}
 
-		/// <summary>Exclui o registro em alteração (na inclusão não há o que excluir) e volta à inclusão.</summary>
+		/// <summary>Exclui o registro em alteração e volta à inclusão.</summary>
 		private void OnExcluir(object sender, EventArgs e)
 		{
 			if (!Editor.EmInclusao && Editor.Exclui())

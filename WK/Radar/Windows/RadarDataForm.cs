@@ -54,6 +54,7 @@ namespace WK.Radar.Windows
 
 		protected override void OnLoad(System.EventArgs e)
 		{
+			RadarWinApp.AbreEmpresaLinhaComando();
 			AtualizaTitulo();
 			base.OnLoad(e);
 		}

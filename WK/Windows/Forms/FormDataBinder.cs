@@ -13,13 +13,15 @@ namespace WK.Windows.Forms
 		Display = 1,
 		Update = 2,
 		Get = 4,
-		AfterUpdate = 8
+		AfterUpdate = 8,
+		UpdateOnly = 16
 	}
 
 	public enum DataBindFormat
 	{
 		Date,
-		None
+		None,
+		Normal
 	}
 
 	/// <summary>

@@ -1,20 +1,13 @@
-using System;
-
 namespace WK.Windows.Forms.Validators
 {
-	public enum NumericDataType
-	{
-		Int
-	}
-
 	/// <summary>
-	/// Inválido quando o texto do controle não é um número inteiro entre MinValue e MaxValue; vazio é válido
-	/// (RequiredFieldValidator cuida do obrigatório).
+	/// Inválido quando o texto do controle não é um número inteiro (sem sinal, em UnsignedInteger)
+	/// ou fica fora de MinValue..MaxValue (limite null: sem limite). Texto vazio vale 0.
 	/// </summary>
 	public class NumericValidator : BaseValidator
 	{
-		private string minValue = "";
-		private string maxValue = "";
+		private string minValue;
+		private string maxValue;
 		private NumericDataType numericDataType;
 
 		public string MinValue
@@ -38,12 +31,14 @@ namespace WK.Windows.Forms.Validators
 		public override string Valida()
 		{
 			string texto = ControlToValidate.Text.Trim();
-			if (texto.Length == 0)
-				return null;
-			long valor;
-			if (!long.TryParse(texto, out valor)
-				|| (minValue.Length > 0 && valor < long.Parse(minValue))
-				|| (maxValue.Length > 0 && valor > long.Parse(maxValue)))
+			long valor = 0;
+			if (texto.Length > 0 && !long.TryParse(texto, out valor))
+				return ErrorMessage;
+			if (numericDataType == NumericDataType.UnsignedInteger && valor < 0)
+				return ErrorMessage;
+			if (minValue != null && valor < long.Parse(minValue))
+				return ErrorMessage;
+			if (maxValue != null && valor > long.Parse(maxValue))
 				return ErrorMessage;
 			return null;
 		}
