@@ -20,13 +20,13 @@ namespace DFAutoImp
             Diretorios.Sort();
             foreach (string iDiretorio in Diretorios)
             {
-                string DiretorioCompleto = iDiretorio + "\\";
-                string Empresa = iDiretorio.Substring(iDiretorio.LastIndexOf("\\") + 1);
+                string DiretorioCompleto = iDiretorio + Path.DirectorySeparatorChar;
+                string Empresa = iDiretorio.Substring(iDiretorio.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 string[] Arquivos = Directory.GetFiles(DiretorioCompleto);
                 List<String> ArquivosOrdenados = new List<string>(Arquivos.Length);
                 foreach (string ApenasArquivo in Arquivos)
                 {
-                    string Arquivo = ApenasArquivo.Substring(ApenasArquivo.LastIndexOf("\\") + 1);
+                    string Arquivo = ApenasArquivo.Substring(ApenasArquivo.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     ArquivosOrdenados.Add(Arquivo);
                 }
                 ArquivosOrdenados.Sort();
@@ -40,7 +40,7 @@ namespace DFAutoImp
                         int ImportResult = 0;
                         if (TipoImportacao.ToUpper() == "COPIA")
                         {
-                            string Destino = Params[2].Replace("#", "\\").Replace("^", ":").Replace(";", ".");
+                            string Destino = Params[2].Replace("#", Path.DirectorySeparatorChar.ToString()).Replace("^", ":").Replace(";", ".");
                             try
                             {
                                 File.Copy(DiretorioCompleto + Arquivo, Destino);
@@ -55,7 +55,7 @@ namespace DFAutoImp
                             string ModuloStr = Params[2];
                             string[] AListModulos = Enum.GetNames(typeof(Modulo));
                             string Destino = RadarInstalacao.GetDiretorioDados((Modulo)Enum.Parse(typeof(Modulo), ModuloStr), Empresa);
-                            Destino += Params[3].Replace("#", "\\").Replace("^", ":").Replace(";", ".");
+                            Destino += Params[3].Replace("#", Path.DirectorySeparatorChar.ToString()).Replace("^", ":").Replace(";", ".");
                             try
                             {
                                 File.Copy(DiretorioCompleto + Arquivo, Destino);
@@ -68,7 +68,7 @@ namespace DFAutoImp
                         else
                         {
                             string Leiaute = Params[2];
-                            ImportResult = ImportaArquivo(Empresa, DiretorioCompleto + "\\" + Arquivo, TipoImportacao, Leiaute);
+                            ImportResult = ImportaArquivo(Empresa, DiretorioCompleto + Arquivo, TipoImportacao, Leiaute);
                         }
                         if (ImportResult == 0)
                         {
@@ -110,7 +110,7 @@ namespace DFAutoImp
             {
                 try
                 {
-                    StreamWriter errFile = new StreamWriter(Environment.GetEnvironmentVariable("TEMP") + "\\AutoImpErr.log", false);
+                    StreamWriter errFile = new StreamWriter(Path.Combine(Path.GetTempPath(), "AutoImpErr.log"), false);
                     errFile.Write(ex.Message);
                     errFile.Close();
                 }
@@ -207,7 +207,7 @@ namespace DFAutoImp
                     st.Append("\n");
                     try
                     {
-                        StreamWriter errFile = new StreamWriter(Environment.GetEnvironmentVariable("TEMP") + "\\AutoImpErr.log", false);
+                        StreamWriter errFile = new StreamWriter(Path.Combine(Path.GetTempPath(), "AutoImpErr.log"), false);
                         errFile.Write(st.ToString());
                         errFile.Close();
                     }
