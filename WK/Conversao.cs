@@ -1,3 +1,6 @@
+using System;
+using System.Globalization;
+
 namespace WK
 {
 	/// <summary>
@@ -15,6 +18,18 @@ namespace WK
 			if (texto == null || texto.Trim().Length == 0)
 				return 0;
 			return ushort.Parse(texto.Trim());
+		}
+
+		/// <summary>Mês e ano da data.</summary>
+		public static MesAno ParaMesAno(DateTime data)
+		{
+			return new MesAno(data.Month, data.Year);
+		}
+
+		/// <summary>Valor com as casas decimais dadas, no formato brasileiro ("1.234,56").</summary>
+		public static string ParaString(decimal valor, int casas)
+		{
+			return valor.ToString("N" + casas, CultureInfo.GetCultureInfo("pt-BR"));
 		}
 	}
 }

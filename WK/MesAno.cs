@@ -48,7 +48,13 @@ namespace WK
 
 		public override string ToString()
 		{
-			return mes.ToString("00") + "/" + ano.ToString("0000");
+			return ToString(true);
+		}
+
+		/// <summary>"MM/aaaa", ou "MM/aa" sem o ano completo.</summary>
+		public string ToString(bool anoCompleto)
+		{
+			return mes.ToString("00") + "/" + (anoCompleto ? ano.ToString("0000") : (ano % 100).ToString("00"));
 		}
 	}
 }

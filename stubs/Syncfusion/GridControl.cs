@@ -1,5 +1,8 @@
 // Stand-in para o Syncfusion Essential Grid (Syncfusion.Windows.Forms.Grid), que não se pode obter:
 // GridControl, a seleção, o estilo da célula e o alinhamento, só com o que os programas usam.
+using System;
+using System.Collections;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
@@ -49,6 +52,8 @@ namespace Syncfusion.Windows.Forms.Grid
 	public class GridControl : ScrollControl
 	{
 		private GridModelSelections selections;
+		private int colunaOrdenada = -1;
+		private ListSortDirection direcaoOrdenada;
 
 		public GridControl()
 		{
@@ -58,6 +63,45 @@ namespace Syncfusion.Windows.Forms.Grid
 		public GridModelSelections Selections
 		{
 			get { return selections; }
+		}
+
+		/// <summary>
+		/// Ordena as linhas pela coluna (1 é a primeira coluna de dados; a 0 é a dos cabeçalhos das linhas):
+		/// pelo valor da célula (Tag) quando há, senão pelo texto. A ordem vale também para as linhas relidas.
+		/// </summary>
+		public void SortColumn(int colIndex, ListSortDirection direction)
+		{
+			colunaOrdenada = colIndex - 1;
+			direcaoOrdenada = direction;
+			ReaplicaOrdenacao();
+		}
+
+		/// <summary>Reordena as linhas (relidas) pela coluna de SortColumn.</summary>
+		public void ReaplicaOrdenacao()
+		{
+			if (colunaOrdenada >= 0 && colunaOrdenada < Columns.Count)
+				Sort(new Comparador(colunaOrdenada, direcaoOrdenada));
+		}
+
+		private class Comparador : IComparer
+		{
+			private int coluna;
+			private int sinal;
+
+			public Comparador(int coluna, ListSortDirection direcao)
+			{
+				this.coluna = coluna;
+				sinal = direcao == ListSortDirection.Descending ? -1 : 1;
+			}
+
+			public int Compare(object x, object y)
+			{
+				DataGridViewCell c1 = ((DataGridViewRow)x).Cells[coluna], c2 = ((DataGridViewRow)y).Cells[coluna];
+				IComparable v1 = c1.Tag as IComparable;
+				if (v1 != null && c2.Tag != null && v1.GetType() == c2.Tag.GetType())
+					return sinal * v1.CompareTo(c2.Tag);
+				return sinal * string.Compare(Convert.ToString(c1.Value), Convert.ToString(c2.Value), StringComparison.CurrentCulture);
+			}
 		}
 	}
 }

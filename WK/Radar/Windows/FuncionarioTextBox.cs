@@ -8,13 +8,18 @@ namespace WK.Radar.Windows
 {
 	/// <summary>
 	/// Código do empregado da empresa aberta: mostra o nome do empregado digitado em DescricaoLabel e,
-	/// ao sair da caixa com outro empregado, avisa RegistroChanged.
+	/// ao sair da caixa com outro empregado, avisa RegistroChanged. Aceita só os empregados da filial de
+	/// FilialTextBox (se dada), dentre ObjetosSelecionados (se dados), e os demitidos só com ExibirDemitidos.
 	/// </summary>
 	public class FuncionarioTextBox : WKTextBox
 	{
 		private Label descricaoLabel;
 		private FuncionarioSimplificado funcionario;
 		private uint idAvisado;
+		private bool exibirDemitidos = true;
+		private TextBox filialTextBox;
+		private bool generoMasculino = true;
+		private FuncionarioSimplificado[] objetosSelecionados;
 
 		public event EventHandler RegistroChanged;
 
@@ -27,6 +32,34 @@ namespace WK.Radar.Windows
 		{
 			get { return descricaoLabel; }
 			set { descricaoLabel = value; }
+		}
+
+		/// <summary>Aceita empregados demitidos.</summary>
+		public bool ExibirDemitidos
+		{
+			get { return exibirDemitidos; }
+			set { exibirDemitidos = value; }
+		}
+
+		/// <summary>Caixa com o código da filial a que o empregado deve pertencer (null: qualquer filial).</summary>
+		public TextBox FilialTextBox
+		{
+			get { return filialTextBox; }
+			set { filialTextBox = value; }
+		}
+
+		/// <summary>Gênero da descrição do empregado nas mensagens ("não cadastrado" / "não cadastrada").</summary>
+		public bool GeneroMasculino
+		{
+			get { return generoMasculino; }
+			set { generoMasculino = value; }
+		}
+
+		/// <summary>Empregados que se pode escolher (null: todos).</summary>
+		public FuncionarioSimplificado[] ObjetosSelecionados
+		{
+			get { return objetosSelecionados; }
+			set { objetosSelecionados = value; }
 		}
 
 		/// <summary>Empregado do código digitado, ou null.</summary>
@@ -47,17 +80,34 @@ namespace WK.Radar.Windows
 			}
 		}
 
+		/// <summary>Mostra o empregado do registro (formulário) e avisa RegistroChanged.</summary>
+		internal void MostraFuncionario(uint id)
+		{
+			IdFuncionario = id;
+			if (RegistroChanged != null)
+				RegistroChanged(this, EventArgs.Empty);
+		}
+
 		protected override void OnTextChanged(EventArgs e)
 		{
 			uint codigo;
 			funcionario = null;
 			if (uint.TryParse(Text.Trim(), out codigo))
 				foreach (Funcionario f in new FuncionarioBiz().Busca())
-					if (f.Codigo == codigo)
+					if (f.Codigo == codigo && Aceita(f))
 						funcionario = f;
 			if (descricaoLabel != null)
-				descricaoLabel.Text = funcionario != null ? funcionario.Nome : (Text.Trim().Length > 0 ? "Empregado não cadastrado" : "");
+				descricaoLabel.Text = funcionario != null ? funcionario.Nome : (Text.Trim().Length > 0 ? StringHelper.FirstCharToUpper(Funcionario.DescricaoTela) + (generoMasculino ? " não cadastrado" : " não cadastrada") : "");
 			base.OnTextChanged(e);
+		}
+
+		private bool Aceita(FuncionarioSimplificado f)
+		{
+			if (!exibirDemitidos && f.Demitido)
+				return false;
+			if (filialTextBox != null && filialTextBox.Text.Trim().Length > 0 && f.IdFilial != Conversao.ParaUshort(filialTextBox.Text))
+				return false;
+			return objetosSelecionados == null || Array.Exists(objetosSelecionados, delegate(FuncionarioSimplificado s) { return s.Id == f.Id; });
 		}
 
 		protected override void OnValidated(EventArgs e)

@@ -40,11 +40,10 @@ namespace WK.Radar.Windows
 			controle.Select();
 		}
 
-		/// <summary>Põe o foco no primeiro controle de dados que o aceita, na ordem de tabulação.</summary>
+		/// <summary>Põe o foco no primeiro controle de dados (sem DataControlsParent, do formulário) que o aceita, na ordem de tabulação.</summary>
 		public void SetFocusInPrimeiroControle()
 		{
-			if (dataControlsParent != null)
-				dataControlsParent.SelectNextControl(null, true, true, true, false);
+			(dataControlsParent != null ? dataControlsParent : this).SelectNextControl(null, true, true, true, false);
 		}
 
 		public DialogResult MessageBox(string mensagem)

@@ -4,12 +4,14 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
+using WK.Radar.Windows;
 
 namespace WK.Windows.Forms
 {
 	[Flags]
 	public enum DataBindActions
 	{
+		None = 0,
 		Display = 1,
 		Update = 2,
 		Get = 4,
@@ -19,7 +21,8 @@ namespace WK.Windows.Forms
 	public enum DataBindFormat
 	{
 		Date,
-		None
+		None,
+		Nenhum = None
 	}
 
 	/// <summary>
@@ -79,6 +82,8 @@ namespace WK.Windows.Forms
 				((EnumComboBox)controle).SelectedEnumValue = valor;
 			else if (controle is HoraTextBox)
 				((HoraTextBox)controle).HoraValue = (Hora)valor;
+			else if (controle is FuncionarioTextBox)
+				((FuncionarioTextBox)controle).MostraFuncionario(Convert.ToUInt32(valor));
 			else if (valor == null || (EhNumero(valor.GetType()) && Convert.ToDecimal(valor) == 0))
 				controle.Text = "";
 			else
@@ -93,6 +98,8 @@ namespace WK.Windows.Forms
 				return ((EnumComboBox)controle).SelectedEnumValue;
 			if (controle is HoraTextBox)
 				return ((HoraTextBox)controle).HoraValue;
+			if (controle is FuncionarioTextBox)
+				return Convert.ChangeType(((FuncionarioTextBox)controle).IdFuncionario, tipo);
 			string texto = controle.Text.Trim();
 			if (EhNumero(tipo) && texto.Length == 0)
 				texto = "0";

@@ -109,6 +109,7 @@ namespace WK.Windows.Forms
 	{
 		private RegistroCollection selecionados = new RegistroCollection();
 		private bool emInclusao;
+		private Type registroType;
 
 		/// <summary>O formulário mostra os registros selecionados.</summary>
 		public event RegistroEventHandler MostraRegistros;
@@ -138,9 +139,11 @@ namespace WK.Windows.Forms
 			get { return selecionados; }
 		}
 
+		/// <summary>Tipo criado na inclusão: o do atributo RegistroType, ou o atribuído (um tipo concreto).</summary>
 		public Type RegistroType
 		{
-			get { return ((RegistroTypeAttribute)Attribute.GetCustomAttribute(GetType(), typeof(RegistroTypeAttribute))).Tipo; }
+			get { return registroType != null ? registroType : ((RegistroTypeAttribute)Attribute.GetCustomAttribute(GetType(), typeof(RegistroTypeAttribute))).Tipo; }
+			set { registroType = value; }
 		}
 
 		/// <summary>
@@ -166,6 +169,12 @@ namespace WK.Windows.Forms
 			emInclusao = false;
 			if (mostra)
 				Dispara(MostraRegistros);
+		}
+
+		/// <summary>Entra em alteração com o objeto dado e mostra-o.</summary>
+		public void EditaRegistros(object item)
+		{
+			EditaRegistros(new object[] { item }, true);
 		}
 
 		public void Recupera()

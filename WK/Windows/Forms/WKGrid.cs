@@ -188,8 +188,14 @@ namespace WK.Windows.Forms
 						string[] textos = new string[columns.Count];
 						for (int i = 0; i < columns.Count; i++)
 							textos[i] = TextoCelula(item, columns[i]);
-						grid.Rows[grid.Rows.Add(textos)].Tag = item;
+						DataGridViewRow linha = grid.Rows[grid.Rows.Add(textos)];
+						linha.Tag = item;
+						// o valor da propriedade, para ordenar
+						for (int i = 0; i < columns.Count; i++)
+							if (columns[i].MappingName != null && columns[i].MappingName.Length > 0)
+								linha.Cells[i].Tag = ValorMapeado(item, columns[i]);
 					}
+				grid.ReaplicaOrdenacao();
 				grid.ClearSelection();
 			}
 			finally
@@ -272,18 +278,28 @@ namespace WK.Windows.Forms
 			GridStyleInfo estilo = new GridStyleInfo();
 			if (coluna.MappingName != null && coluna.MappingName.Length > 0)
 			{
-				object valor = item;
-				foreach (string nome in coluna.MappingName.Split('.'))
-					if (valor != null)
-						valor = valor.GetType().GetProperty(nome).GetValue(valor, null);
+				object valor = ValorMapeado(item, coluna);
 				if (valor is Enum)
 					estilo.Text = EnumHelper.GetDescricao(valor);
+				else if (valor is DateTime)
+					estilo.Text = StringHelper.FormatDateTimeToString((DateTime)valor);
+				else if (valor is decimal)
+					estilo.Text = Conversao.ParaString((decimal)valor, 2);
 				else if (valor != null)
 					estilo.Text = valor.ToString();
 			}
 			if (LoadCellStyle != null)
 				LoadCellStyle(this, new LoadCellStyleEventArgs(item, coluna, estilo));
 			return estilo.Text;
+		}
+
+		private static object ValorMapeado(object item, WKGridColumn coluna)
+		{
+			object valor = item;
+			foreach (string nome in coluna.MappingName.Split('.'))
+				if (valor != null)
+					valor = valor.GetType().GetProperty(nome).GetValue(valor, null);
+			return valor;
 		}
 
 		private void OnSelectionChanged(object sender, EventArgs e)
