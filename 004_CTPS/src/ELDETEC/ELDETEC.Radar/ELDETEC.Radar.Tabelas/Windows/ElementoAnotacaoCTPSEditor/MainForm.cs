@@ -4,18 +4,18 @@ using System.Drawing;
 
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
-using ELDETEC.Radar.Objetos;
-using ELDETEC.Windows.Forms;
+using WK.Radar.Objetos;
+using WK.Windows.Forms;
 
 namespace DFCTPS {
-	public class MainForm : ELDETEC.Radar.Windows.RadarDataForm {
+	public class MainForm : WK.Radar.Windows.RadarDataForm {
 		internal AnotacaoCTPSRegistroEditor Editor {
 			get { return base.Editor as AnotacaoCTPSRegistroEditor; }
 		}
-		private ELDETEC.Radar.Windows.RadarStatusBar radarStatusBar;
-		private ELDETEC.Radar.Windows.RadarCommandList radarCommandList;
-		private ELDETEC.Radar.Windows.RadarToolBar radarToolBar;
-		private ELDETEC.Radar.Windows.FuncionarioSimplificadoGrid wkGrid;
+		private WK.Radar.Windows.RadarStatusBar radarStatusBar;
+		private WK.Radar.Windows.RadarCommandList radarCommandList;
+		private WK.Radar.Windows.RadarToolBar radarToolBar;
+		private WK.Radar.Windows.FuncionarioSimplificadoGrid wkGrid;
 		private System.Windows.Forms.Splitter horzSplitter;
 		private System.Windows.Forms.MenuItem exibirConfigurarListaPlaceHolderMenuItem;
 		private System.Windows.Forms.MenuItem exibirConfigurarListaMenuItem;
@@ -47,13 +47,13 @@ namespace DFCTPS {
 		private System.Windows.Forms.MenuItem ajudaSobreMenuItem;
 		private System.Windows.Forms.MenuItem exibirAtualizarMenuItem;
 		private System.Windows.Forms.MenuItem menuItem2;
-		private ELDETEC.Windows.Forms.FormDataBinder formDataBinder;
-		private ELDETEC.Windows.Forms.Validators.FormValidator formValidator;
+		private WK.Windows.Forms.FormDataBinder formDataBinder;
+		private WK.Windows.Forms.Validators.FormValidator formValidator;
 		private MenuItem editarExcluirMenuItem;
 		private MenuItem editarLimparMenuItem;
 		private MenuItem exibirBarraFerramentasMenuItem;
 		private Splitter vertSplitter;
-		private ELDETEC.Radar.Windows.DepartamentoTreeView treeView;
+		private WK.Radar.Windows.DepartamentoTreeView treeView;
 		private ToolBarButton ToolBarButton;
 		private MenuItem editarColarMenuItem;
 		private WKTabControl ctpsTabControl;
@@ -87,7 +87,7 @@ namespace DFCTPS {
 		private WKGridColumn cargoDescricaoGridColumn;
 		private WKGridColumn cargoCodigoGridColumn;
 		private WKToolTipLabel descFuncionarioLabel;
-		private ELDETEC.Radar.Windows.FuncionarioTextBox funcionarioTextBox;
+		private WK.Radar.Windows.FuncionarioTextBox funcionarioTextBox;
 		private Label empregadoLabel;
 		private System.ComponentModel.IContainer components;
 		private List<AnotacaoCTPSAfastamento> ctpsAftos;
@@ -120,16 +120,16 @@ namespace DFCTPS {
 		private void InitializeComponent() {
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-			this.wkGrid = new ELDETEC.Radar.Windows.FuncionarioSimplificadoGrid();
+			this.wkGrid = new WK.Radar.Windows.FuncionarioSimplificadoGrid();
 			this.exibirConfigurarListaMenuItem = new System.Windows.Forms.MenuItem();
 			this.exibirConfigurarListaPlaceHolderMenuItem = new System.Windows.Forms.MenuItem();
 			this.horzSplitter = new System.Windows.Forms.Splitter();
 			this.vertSplitter = new System.Windows.Forms.Splitter();
-			this.treeView = new ELDETEC.Radar.Windows.DepartamentoTreeView();
-			this.radarToolBar = new ELDETEC.Radar.Windows.RadarToolBar();
+			this.treeView = new WK.Radar.Windows.DepartamentoTreeView();
+			this.radarToolBar = new WK.Radar.Windows.RadarToolBar();
 			this.ToolBarButton = new System.Windows.Forms.ToolBarButton();
-			this.radarCommandList = new ELDETEC.Radar.Windows.RadarCommandList(this.components);
-			this.radarStatusBar = new ELDETEC.Radar.Windows.RadarStatusBar();
+			this.radarCommandList = new WK.Radar.Windows.RadarCommandList(this.components);
+			this.radarStatusBar = new WK.Radar.Windows.RadarStatusBar();
 			this.okButton = new System.Windows.Forms.Button();
 			this.cancelarButton = new System.Windows.Forms.Button();
 			this.acaoLabel = new System.Windows.Forms.Label();
@@ -160,49 +160,49 @@ namespace DFCTPS {
 			this.ajudaConteudoIndiceMenuItem = new System.Windows.Forms.MenuItem();
 			this.separator5MenuItem = new System.Windows.Forms.MenuItem();
 			this.ajudaSobreMenuItem = new System.Windows.Forms.MenuItem();
-			this.ctpsTabControl = new ELDETEC.Windows.Forms.WKTabControl();
+			this.ctpsTabControl = new WK.Windows.Forms.WKTabControl();
 			this.contSindTabPage = new System.Windows.Forms.TabPage();
-			this.contrFakeTextBox = new ELDETEC.Windows.Forms.WKTextBox();
-			this.contSindicWKGrid = new ELDETEC.Windows.Forms.WKGrid();
-			this.mesAnowContSindkGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.valorContSindwkGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.sindicatoContSindwkGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
+			this.contrFakeTextBox = new WK.Windows.Forms.WKTextBox();
+			this.contSindicWKGrid = new WK.Windows.Forms.WKGrid();
+			this.mesAnowContSindkGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.valorContSindwkGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.sindicatoContSindwkGridColumn = new WK.Windows.Forms.WKGridColumn();
 			this.feriasTabPage = new System.Windows.Forms.TabPage();
-			this.feriasFakeTextBox = new ELDETEC.Windows.Forms.WKTextBox();
-			this.feriasWKGrid = new ELDETEC.Windows.Forms.WKGrid();
-			this.periodoAquisitivoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.periodoConcessivoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.diasGozoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.periodoGozoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.diasAbonoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.periodoAbonoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
+			this.feriasFakeTextBox = new WK.Windows.Forms.WKTextBox();
+			this.feriasWKGrid = new WK.Windows.Forms.WKGrid();
+			this.periodoAquisitivoGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.periodoConcessivoGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.diasGozoGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.periodoGozoGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.diasAbonoGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.periodoAbonoGridColumn = new WK.Windows.Forms.WKGridColumn();
 			this.altSalTabPage = new System.Windows.Forms.TabPage();
-			this.altSalFakeTextBox = new ELDETEC.Windows.Forms.WKTextBox();
-			this.altSalWKGrid = new ELDETEC.Windows.Forms.WKGrid();
-			this.dataAltSalGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.valorAltSalGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.tipoAltSalGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.historicoAltSalGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
+			this.altSalFakeTextBox = new WK.Windows.Forms.WKTextBox();
+			this.altSalWKGrid = new WK.Windows.Forms.WKGrid();
+			this.dataAltSalGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.valorAltSalGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.tipoAltSalGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.historicoAltSalGridColumn = new WK.Windows.Forms.WKGridColumn();
 			this.afastamentoTabPage = new System.Windows.Forms.TabPage();
-			this.aftoFakeTextBox = new ELDETEC.Windows.Forms.WKTextBox();
-			this.afastamentosWKGrid = new ELDETEC.Windows.Forms.WKGrid();
-			this.inicioAfastwkGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.terminoAfastWkGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.retornoAfastwkGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.motivoAfastwkGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
+			this.aftoFakeTextBox = new WK.Windows.Forms.WKTextBox();
+			this.afastamentosWKGrid = new WK.Windows.Forms.WKGrid();
+			this.inicioAfastwkGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.terminoAfastWkGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.retornoAfastwkGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.motivoAfastwkGridColumn = new WK.Windows.Forms.WKGridColumn();
 			this.cargoTabPage = new System.Windows.Forms.TabPage();
-			this.cargoFakeTextBox = new ELDETEC.Windows.Forms.WKTextBox();
-			this.cargosGrid = new ELDETEC.Windows.Forms.WKGrid();
-			this.cargoDataAlteracaoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.cargoCodigoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.cargoDescricaoGridColumn = new ELDETEC.Windows.Forms.WKGridColumn();
-			this.funcionarioTextBox = new ELDETEC.Radar.Windows.FuncionarioTextBox();
-			this.descFuncionarioLabel = new ELDETEC.Windows.Forms.WKToolTipLabel(this.components);
+			this.cargoFakeTextBox = new WK.Windows.Forms.WKTextBox();
+			this.cargosGrid = new WK.Windows.Forms.WKGrid();
+			this.cargoDataAlteracaoGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.cargoCodigoGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.cargoDescricaoGridColumn = new WK.Windows.Forms.WKGridColumn();
+			this.funcionarioTextBox = new WK.Radar.Windows.FuncionarioTextBox();
+			this.descFuncionarioLabel = new WK.Windows.Forms.WKToolTipLabel(this.components);
 			this.empregadoLabel = new System.Windows.Forms.Label();
 			this.dataPanel = new System.Windows.Forms.Panel();
 			this.mainMenu = new System.Windows.Forms.MainMenu(this.components);
-			this.formDataBinder = new ELDETEC.Windows.Forms.FormDataBinder();
-			this.formValidator = new ELDETEC.Windows.Forms.Validators.FormValidator();
+			this.formDataBinder = new WK.Windows.Forms.FormDataBinder();
+			this.formValidator = new WK.Windows.Forms.Validators.FormValidator();
 			((System.ComponentModel.ISupportInitialize)(this.wkGrid)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.radarCommandList)).BeginInit();
 			this.ctpsTabControl.SuspendLayout();
@@ -224,8 +224,8 @@ namespace DFCTPS {
 			this.wkGrid.AllowDrop = true;
 			this.wkGrid.AutoScroll = true;
 			this.wkGrid.BackColor = System.Drawing.SystemColors.Window;
-			this.formDataBinder.SetBindActions(this.wkGrid, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.wkGrid, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.wkGrid, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.wkGrid, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.wkGrid, null);
 			this.radarCommandList.SetCommand(this.wkGrid, null);
 			this.wkGrid.Dock = System.Windows.Forms.DockStyle.Top;
@@ -259,8 +259,8 @@ namespace DFCTPS {
 			// 
 			// horzSplitter
 			// 
-			this.formDataBinder.SetBindActions(this.horzSplitter, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.horzSplitter, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.horzSplitter, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.horzSplitter, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.horzSplitter, null);
 			this.radarCommandList.SetCommand(this.horzSplitter, null);
 			this.horzSplitter.Dock = System.Windows.Forms.DockStyle.Top;
@@ -272,8 +272,8 @@ namespace DFCTPS {
 			// 
 			// vertSplitter
 			// 
-			this.formDataBinder.SetBindActions(this.vertSplitter, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.vertSplitter, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.vertSplitter, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.vertSplitter, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.vertSplitter, null);
 			this.radarCommandList.SetCommand(this.vertSplitter, null);
 			this.vertSplitter.Location = new System.Drawing.Point(160, 27);
@@ -284,8 +284,8 @@ namespace DFCTPS {
 			// 
 			// treeView
 			// 
-			this.formDataBinder.SetBindActions(this.treeView, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.treeView, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.treeView, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.treeView, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.treeView, null);
 			this.radarCommandList.SetCommand(this.treeView, null);
 			this.treeView.Dock = System.Windows.Forms.DockStyle.Left;
@@ -296,13 +296,13 @@ namespace DFCTPS {
 			this.treeView.Size = new System.Drawing.Size(160, 447);
 			this.treeView.TabIndex = 3;
 			this.treeView.SelecionouElementoRaiz += new System.Windows.Forms.TreeViewEventHandler(this.treeView_SelecionouElementoRaiz);
-			this.treeView.SelecionouDepartamento += new ELDETEC.Radar.Windows.DepartamentoTreeViewEventHandler(this.treeView_SelecionouDepartamento);
+			this.treeView.SelecionouDepartamento += new WK.Radar.Windows.DepartamentoTreeViewEventHandler(this.treeView_SelecionouDepartamento);
 			// 
 			// radarToolBar
 			// 
 			this.radarToolBar.Appearance = System.Windows.Forms.ToolBarAppearance.Flat;
-			this.formDataBinder.SetBindActions(this.radarToolBar, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.radarToolBar, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.radarToolBar, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.radarToolBar, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.radarToolBar, null);
 			this.radarToolBar.Buttons.AddRange(
 					   new System.Windows.Forms.ToolBarButton[]{
@@ -331,8 +331,8 @@ namespace DFCTPS {
 			// 
 			// radarStatusBar
 			// 
-			this.formDataBinder.SetBindActions(this.radarStatusBar, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.radarStatusBar, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.radarStatusBar, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.radarStatusBar, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.radarStatusBar, null);
 			this.radarCommandList.SetCommand(this.radarStatusBar, null);
 			this.radarStatusBar.Location = new System.Drawing.Point(0, 474);
@@ -344,8 +344,8 @@ namespace DFCTPS {
 			// okButton
 			// 
 			this.okButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-			this.formDataBinder.SetBindActions(this.okButton, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.okButton, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.okButton, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.okButton, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.okButton, null);
 			this.radarCommandList.SetCommand(this.okButton, null);
 			this.okButton.Enabled = false;
@@ -359,8 +359,8 @@ namespace DFCTPS {
 			// cancelarButton
 			// 
 			this.cancelarButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-			this.formDataBinder.SetBindActions(this.cancelarButton, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.cancelarButton, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.cancelarButton, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.cancelarButton, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.cancelarButton, null);
 			this.cancelarButton.CausesValidation = false;
 			this.radarCommandList.SetCommand(this.cancelarButton, null);
@@ -374,8 +374,8 @@ namespace DFCTPS {
 			// 
 			// acaoLabel
 			// 
-			this.formDataBinder.SetBindActions(this.acaoLabel, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.acaoLabel, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.acaoLabel, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.acaoLabel, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.acaoLabel, null);
 			this.radarCommandList.SetCommand(this.acaoLabel, null);
 			this.acaoLabel.Location = new System.Drawing.Point(12, 8);
@@ -590,8 +590,8 @@ namespace DFCTPS {
 			// ctpsTabControl
 			// 
 			this.ctpsTabControl.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-			this.formDataBinder.SetBindActions(this.ctpsTabControl, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.ctpsTabControl, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.ctpsTabControl, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.ctpsTabControl, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.ctpsTabControl, null);
 			this.radarCommandList.SetCommand(this.ctpsTabControl, null);
 			this.ctpsTabControl.Controls.Add(this.contSindTabPage);
@@ -619,8 +619,8 @@ namespace DFCTPS {
 			// 
 			// contrFakeTextBox
 			// 
-			this.formDataBinder.SetBindActions(this.contrFakeTextBox, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.contrFakeTextBox, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.contrFakeTextBox, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.contrFakeTextBox, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.contrFakeTextBox, null);
 			this.radarCommandList.SetCommand(this.contrFakeTextBox, null);
 			this.contrFakeTextBox.Location = new System.Drawing.Point(8, 8);
@@ -631,10 +631,10 @@ namespace DFCTPS {
 			// contSindicWKGrid
 			// 
 			this.contSindicWKGrid.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-			this.formDataBinder.SetBindActions(this.contSindicWKGrid, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.contSindicWKGrid, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.contSindicWKGrid, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.contSindicWKGrid, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.contSindicWKGrid, null);
-			this.contSindicWKGrid.Columns.AddRange(new ELDETEC.Windows.Forms.WKGridColumn[] {
+			this.contSindicWKGrid.Columns.AddRange(new WK.Windows.Forms.WKGridColumn[] {
             this.mesAnowContSindkGridColumn,
             this.valorContSindwkGridColumn,
             this.sindicatoContSindwkGridColumn});
@@ -645,7 +645,7 @@ namespace DFCTPS {
 			this.contSindicWKGrid.Size = new System.Drawing.Size(512, 154);
 			this.contSindicWKGrid.TabIndex = 1;
 			this.contSindicWKGrid.TabStop = false;
-			this.contSindicWKGrid.LoadCellStyle += new ELDETEC.Windows.Forms.LoadCellStyleEventHandler(this.contSindicWKGrid_LoadCellStyle);
+			this.contSindicWKGrid.LoadCellStyle += new WK.Windows.Forms.LoadCellStyleEventHandler(this.contSindicWKGrid_LoadCellStyle);
 			// 
 			// mesAnowContSindkGridColumn
 			// 
@@ -679,8 +679,8 @@ namespace DFCTPS {
 			// 
 			// feriasFakeTextBox
 			// 
-			this.formDataBinder.SetBindActions(this.feriasFakeTextBox, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.feriasFakeTextBox, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.feriasFakeTextBox, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.feriasFakeTextBox, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.feriasFakeTextBox, null);
 			this.radarCommandList.SetCommand(this.feriasFakeTextBox, null);
 			this.feriasFakeTextBox.Location = new System.Drawing.Point(8, 8);
@@ -691,10 +691,10 @@ namespace DFCTPS {
 			// feriasWKGrid
 			// 
 			this.feriasWKGrid.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-			this.formDataBinder.SetBindActions(this.feriasWKGrid, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.feriasWKGrid, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.feriasWKGrid, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.feriasWKGrid, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.feriasWKGrid, null);
-			this.feriasWKGrid.Columns.AddRange(new ELDETEC.Windows.Forms.WKGridColumn[] {
+			this.feriasWKGrid.Columns.AddRange(new WK.Windows.Forms.WKGridColumn[] {
             this.periodoAquisitivoGridColumn,
             this.periodoConcessivoGridColumn,
             this.diasGozoGridColumn,
@@ -707,7 +707,7 @@ namespace DFCTPS {
 			this.feriasWKGrid.Size = new System.Drawing.Size(512, 154);
 			this.feriasWKGrid.TabIndex = 1;
 			this.feriasWKGrid.TabStop = false;
-			this.feriasWKGrid.LoadCellStyle += new ELDETEC.Windows.Forms.LoadCellStyleEventHandler(this.feriasWKGrid_LoadCellStyle);
+			this.feriasWKGrid.LoadCellStyle += new WK.Windows.Forms.LoadCellStyleEventHandler(this.feriasWKGrid_LoadCellStyle);
 			// 
 			// periodoAquisitivoGridColumn
 			// 
@@ -764,8 +764,8 @@ namespace DFCTPS {
 			// 
 			// altSalFakeTextBox
 			// 
-			this.formDataBinder.SetBindActions(this.altSalFakeTextBox, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.altSalFakeTextBox, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.altSalFakeTextBox, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.altSalFakeTextBox, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.altSalFakeTextBox, null);
 			this.radarCommandList.SetCommand(this.altSalFakeTextBox, null);
 			this.altSalFakeTextBox.Location = new System.Drawing.Point(8, 8);
@@ -776,10 +776,10 @@ namespace DFCTPS {
 			// altSalWKGrid
 			// 
 			this.altSalWKGrid.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-			this.formDataBinder.SetBindActions(this.altSalWKGrid, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.altSalWKGrid, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.altSalWKGrid, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.altSalWKGrid, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.altSalWKGrid, null);
-			this.altSalWKGrid.Columns.AddRange(new ELDETEC.Windows.Forms.WKGridColumn[] {
+			this.altSalWKGrid.Columns.AddRange(new WK.Windows.Forms.WKGridColumn[] {
             this.dataAltSalGridColumn,
             this.valorAltSalGridColumn,
             this.tipoAltSalGridColumn,
@@ -790,7 +790,7 @@ namespace DFCTPS {
 			this.altSalWKGrid.Size = new System.Drawing.Size(512, 154);
 			this.altSalWKGrid.TabIndex = 1;
 			this.altSalWKGrid.TabStop = false;
-			this.altSalWKGrid.LoadCellStyle += new ELDETEC.Windows.Forms.LoadCellStyleEventHandler(this.altSalWKGrid_LoadCellStyle);
+			this.altSalWKGrid.LoadCellStyle += new WK.Windows.Forms.LoadCellStyleEventHandler(this.altSalWKGrid_LoadCellStyle);
 			// 
 			// dataAltSalGridColumn
 			// 
@@ -830,8 +830,8 @@ namespace DFCTPS {
 			// 
 			// aftoFakeTextBox
 			// 
-			this.formDataBinder.SetBindActions(this.aftoFakeTextBox, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.aftoFakeTextBox, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.aftoFakeTextBox, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.aftoFakeTextBox, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.aftoFakeTextBox, null);
 			this.radarCommandList.SetCommand(this.aftoFakeTextBox, null);
 			this.aftoFakeTextBox.Location = new System.Drawing.Point(8, 8);
@@ -842,10 +842,10 @@ namespace DFCTPS {
 			// afastamentosWKGrid
 			// 
 			this.afastamentosWKGrid.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-			this.formDataBinder.SetBindActions(this.afastamentosWKGrid, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.afastamentosWKGrid, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.afastamentosWKGrid, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.afastamentosWKGrid, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.afastamentosWKGrid, null);
-			this.afastamentosWKGrid.Columns.AddRange(new ELDETEC.Windows.Forms.WKGridColumn[] {
+			this.afastamentosWKGrid.Columns.AddRange(new WK.Windows.Forms.WKGridColumn[] {
             this.inicioAfastwkGridColumn,
             this.terminoAfastWkGridColumn,
             this.retornoAfastwkGridColumn,
@@ -856,7 +856,7 @@ namespace DFCTPS {
 			this.afastamentosWKGrid.Size = new System.Drawing.Size(512, 154);
 			this.afastamentosWKGrid.TabIndex = 1;
 			this.afastamentosWKGrid.TabStop = false;
-			this.afastamentosWKGrid.LoadCellStyle += new ELDETEC.Windows.Forms.LoadCellStyleEventHandler(this.afastamentosWKGrid_LoadCellStyle);
+			this.afastamentosWKGrid.LoadCellStyle += new WK.Windows.Forms.LoadCellStyleEventHandler(this.afastamentosWKGrid_LoadCellStyle);
 			// 
 			// inicioAfastwkGridColumn
 			// 
@@ -897,8 +897,8 @@ namespace DFCTPS {
 			// 
 			// cargoFakeTextBox
 			// 
-			this.formDataBinder.SetBindActions(this.cargoFakeTextBox, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.cargoFakeTextBox, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.cargoFakeTextBox, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.cargoFakeTextBox, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.cargoFakeTextBox, null);
 			this.radarCommandList.SetCommand(this.cargoFakeTextBox, null);
 			this.cargoFakeTextBox.Location = new System.Drawing.Point(8, 8);
@@ -909,10 +909,10 @@ namespace DFCTPS {
 			// cargosGrid
 			// 
 			this.cargosGrid.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-			this.formDataBinder.SetBindActions(this.cargosGrid, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.cargosGrid, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.cargosGrid, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.cargosGrid, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.cargosGrid, null);
-			this.cargosGrid.Columns.AddRange(new ELDETEC.Windows.Forms.WKGridColumn[] {
+			this.cargosGrid.Columns.AddRange(new WK.Windows.Forms.WKGridColumn[] {
             this.cargoDataAlteracaoGridColumn,
             this.cargoCodigoGridColumn,
             this.cargoDescricaoGridColumn});
@@ -922,7 +922,7 @@ namespace DFCTPS {
 			this.cargosGrid.Size = new System.Drawing.Size(512, 154);
 			this.cargosGrid.TabIndex = 1;
 			this.cargosGrid.TabStop = false;
-			this.cargosGrid.LoadCellStyle += new ELDETEC.Windows.Forms.LoadCellStyleEventHandler(this.cargosGrid_LoadCellStyle);
+			this.cargosGrid.LoadCellStyle += new WK.Windows.Forms.LoadCellStyleEventHandler(this.cargosGrid_LoadCellStyle);
 			// 
 			// cargoDataAlteracaoGridColumn
 			// 
@@ -945,8 +945,8 @@ namespace DFCTPS {
 			// 
 			// funcionarioTextBox
 			// 
-			this.formDataBinder.SetBindActions(this.funcionarioTextBox, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.funcionarioTextBox, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.funcionarioTextBox, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.funcionarioTextBox, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.funcionarioTextBox, "Id");
 			this.radarCommandList.SetCommand(this.funcionarioTextBox, null);
 			this.funcionarioTextBox.DescricaoLabel = this.descFuncionarioLabel;
@@ -965,8 +965,8 @@ namespace DFCTPS {
 			// 
 			this.descFuncionarioLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.formDataBinder.SetBindActions(this.descFuncionarioLabel, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.descFuncionarioLabel, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.descFuncionarioLabel, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.descFuncionarioLabel, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.descFuncionarioLabel, null);
 			this.radarCommandList.SetCommand(this.descFuncionarioLabel, null);
 			this.descFuncionarioLabel.Location = new System.Drawing.Point(167, 33);
@@ -976,8 +976,8 @@ namespace DFCTPS {
 			// 
 			// empregadoLabel
 			// 
-			this.formDataBinder.SetBindActions(this.empregadoLabel, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this.empregadoLabel, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this.empregadoLabel, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this.empregadoLabel, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this.empregadoLabel, null);
 			this.empregadoLabel.Location = new System.Drawing.Point(15, 33);
 			this.empregadoLabel.Name = "empregadoLabel";
@@ -1016,8 +1016,8 @@ namespace DFCTPS {
 			// 
 			this.AcceptButton = this.okButton;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.formDataBinder.SetBindActions(this, ELDETEC.Windows.Forms.DataBindActions.None);
-			this.formDataBinder.SetBindFormat(this, ELDETEC.Windows.Forms.DataBindFormat.Nenhum);
+			this.formDataBinder.SetBindActions(this, WK.Windows.Forms.DataBindActions.None);
+			this.formDataBinder.SetBindFormat(this, WK.Windows.Forms.DataBindFormat.Nenhum);
 			this.formDataBinder.SetBindProperty(this, null);
 			this.CancelButton = this.cancelarButton;
 			this.ClientSize = new System.Drawing.Size(742, 496);
@@ -1083,8 +1083,8 @@ namespace DFCTPS {
 
 			this.Editor.StatusBar = this.radarStatusBar;
 			this.wkGrid.Editor = this.Editor;
-			this.Editor.MostraRegistros += new ELDETEC.Windows.Forms.RegistroEventHandler(this.OnMostraRegistros);
-			this.Editor.RecuperaRegistros += new ELDETEC.Windows.Forms.RegistroEventHandler(this.OnRecuperaRegistros);
+			this.Editor.MostraRegistros += new WK.Windows.Forms.RegistroEventHandler(this.OnMostraRegistros);
+			this.Editor.RecuperaRegistros += new WK.Windows.Forms.RegistroEventHandler(this.OnRecuperaRegistros);
 
 			this.radarCommandList.Grid = this.wkGrid;
 			this.radarCommandList.SetCommand(this.arquivoAbrirEmpresaMenuItem, this.radarCommandList.AbreEmpresaCommand);
@@ -1105,7 +1105,7 @@ namespace DFCTPS {
 			this.radarCommandList.SetCommand(this.editarColarMenuItem, this.radarCommandList.ColarCommand);
 			this.radarCommandList.SetCommand(this.editarRecortarMenuItem, this.radarCommandList.RecortarCommand);
 
-			this.ajudaSobreMenuItem.Text = "&Sobre " + ELDETEC.Windows.WinApp.Current.Nome;
+			this.ajudaSobreMenuItem.Text = "&Sobre " + WK.Windows.WinApp.Current.Nome;
 
 			this.radarToolBar.LocalizarToolBarButton.Visible = false;
 
@@ -1114,13 +1114,14 @@ namespace DFCTPS {
 
 			this.okButton.Enabled = true;
 
-			this.empregadoLabel.Text = ELDETEC.StringHelper.FirstCharToUpper(ELDETEC.Radar.Objetos.Funcionario.DescricaoTela) + ":";
+			this.empregadoLabel.Text = WK.StringHelper.FirstCharToUpper(WK.Radar.Objetos.Funcionario.DescricaoTela) + ":";
 
-			ELDETEC.Radar.RadarInstance.InicializouEmpresa += new ELDETEC.Radar.EmpresaEventHandler(OnInicializouEmpresa);
+			WK.Radar.RadarInstance.InicializouEmpresa += new WK.Radar.EmpresaEventHandler(OnInicializouEmpresa);
 		}
 
-		private void OnInicializouEmpresa(object sender, ELDETEC.Radar.EmpresaEventArgs e) {
+		private void OnInicializouEmpresa(object sender, WK.Radar.EmpresaEventArgs e) {
 			this.treeView.PopulateTree();
+			this.sindicatos = null;
 		}
 
 		#region Eventos
@@ -1160,16 +1161,16 @@ namespace DFCTPS {
 			}
 		}
 
-		private void OnRecuperaRegistros(object sender, ELDETEC.Windows.Forms.RegistroEventArgs e) {
+		private void OnRecuperaRegistros(object sender, WK.Windows.Forms.RegistroEventArgs e) {
 			this.formDataBinder.Recupera(e.Registros);
 		}
 
-		private void OnMostraRegistros(object sender, ELDETEC.Windows.Forms.RegistroEventArgs e) {
+		private void OnMostraRegistros(object sender, WK.Windows.Forms.RegistroEventArgs e) {
 			this.estouMostrandoRegistro = true;
 
 			this.formDataBinder.Mostra(e.Registros);
 
-			ELDETEC.Radar.Objetos.FuncionarioSimplificado funcSimples = this.Editor.Selecionados[0].Inicial as ELDETEC.Radar.Objetos.FuncionarioSimplificado;
+			WK.Radar.Objetos.FuncionarioSimplificado funcSimples = this.Editor.Selecionados[0].Inicial as WK.Radar.Objetos.FuncionarioSimplificado;
 
 			if (funcSimples == null)
 				this.estouMostrandoRegistro = false;
@@ -1190,9 +1191,9 @@ namespace DFCTPS {
 			this.ctpsReaSal.Clear();
 
 			if (idFuncionario != 0) {
-				ELDETEC.Radar.Objetos.AnotacaoCTPS[] rets = Editor.AnotacaoCTPSBiz.Busca(idFuncionario);
+				WK.Radar.Objetos.AnotacaoCTPS[] rets = Editor.AnotacaoCTPSBiz.Busca(idFuncionario);
 
-				foreach (ELDETEC.Radar.Objetos.AnotacaoCTPS ret in rets) {
+				foreach (WK.Radar.Objetos.AnotacaoCTPS ret in rets) {
 					switch (ret.TipoAnotacaoCTPS) {
 						case TipoAnotacao.Afastamento: this.ctpsAftos.Add((AnotacaoCTPSAfastamento)ret); break;
 						case TipoAnotacao.Cargo: this.ctpsCargos.Add((AnotacaoCTPSCargo)ret); break;
@@ -1224,7 +1225,7 @@ namespace DFCTPS {
 			this.cargosGrid.Reload();
 		}
 
-		private void treeView_SelecionouDepartamento(object sender, ELDETEC.Radar.Windows.DepartamentoTreeViewEventArgs e) {
+		private void treeView_SelecionouDepartamento(object sender, WK.Radar.Windows.DepartamentoTreeViewEventArgs e) {
 			this.Cursor = Cursors.WaitCursor;
 
 			if (e.Departamentos != null)
@@ -1247,11 +1248,11 @@ namespace DFCTPS {
 			if (this.sindicatos == null) {
 				this.sindicatos = new Dictionary<ushort, string>();
 
-				System.Reflection.Assembly asm = ELDETEC.ReflectionHelper.LoadAssemblyFromGACPartialName("ELDETEC.Radar.Folha.Biz", "FP");
+				System.Reflection.Assembly asm = WK.ReflectionHelper.LoadAssemblyFromGACPartialName("WK.Radar.Folha.Biz", "FP");
 				if (asm != null) {
-					System.Type type = asm.GetType("ELDETEC.Radar.Folha.Biz.SindicatoBiz", true);
+					System.Type type = asm.GetType("WK.Radar.Folha.Biz.SindicatoBiz", true);
 
-					ELDETEC.Radar.Biz.BaseBiz biz = Activator.CreateInstance(type, new object[] { ELDETEC.Radar.RadarInstance.EmpresaAtual }) as ELDETEC.Radar.Biz.BaseBiz;
+					WK.Radar.Biz.BaseBiz biz = Activator.CreateInstance(type, new object[] { WK.Radar.RadarInstance.EmpresaAtual }) as WK.Radar.Biz.BaseBiz;
 
 					System.Reflection.MethodInfo met = type.GetMethod("Busca", new System.Type[0]);
 
@@ -1259,8 +1260,8 @@ namespace DFCTPS {
 
 					if (lista != null) {
 						foreach (object registro in lista) {
-							string nome = (string)ELDETEC.ReflectionHelper.GetPropertyValue(registro, "Nome");
-							ushort id = (ushort)ELDETEC.ReflectionHelper.GetPropertyValue(registro, "Id");
+							string nome = (string)WK.ReflectionHelper.GetPropertyValue(registro, "Nome");
+							ushort id = (ushort)WK.ReflectionHelper.GetPropertyValue(registro, "Id");
 							this.sindicatos.Add(id, nome);
 						}
 					}
@@ -1274,7 +1275,7 @@ namespace DFCTPS {
 			AnotacaoCTPSContribuicaoSindical contrSind = (AnotacaoCTPSContribuicaoSindical)e.DataSource;
 			if (contrSind != null) {
 				if (e.Column == this.mesAnowContSindkGridColumn)
-					e.Style.Text = ELDETEC.Conversao.ParaMesAno(contrSind.DataContribuicao).ToString(true);
+					e.Style.Text = WK.Conversao.ParaMesAno(contrSind.DataContribuicao).ToString(true);
 				else if (e.Column == this.sindicatoContSindwkGridColumn) {
 					e.Style.Text = this.GetNomeSindicato(contrSind.IdSindicato);
 				}
@@ -1285,22 +1286,22 @@ namespace DFCTPS {
 			AnotacaoCTPSFerias ferias = (AnotacaoCTPSFerias)e.DataSource;
 			if (ferias != null) {
 				if (e.Column == this.periodoConcessivoGridColumn) {
-					e.Style.Text = ELDETEC.StringHelper.FormatDateTimeToString(ferias.InicioPeriodo) + " à " + ELDETEC.StringHelper.FormatDateTimeToString(ferias.FinalPeriodo);
+					e.Style.Text = WK.StringHelper.FormatDateTimeToString(ferias.InicioPeriodo) + " à " + WK.StringHelper.FormatDateTimeToString(ferias.FinalPeriodo);
 				}
 				else if (e.Column == this.periodoAquisitivoGridColumn) {
-					e.Style.Text = ELDETEC.StringHelper.FormatDateTimeToString(ferias.InicioPeriodoAquisitivo) + " à " + ELDETEC.StringHelper.FormatDateTimeToString(ferias.FinalPeriodoAquisitivo);
+					e.Style.Text = WK.StringHelper.FormatDateTimeToString(ferias.InicioPeriodoAquisitivo) + " à " + WK.StringHelper.FormatDateTimeToString(ferias.FinalPeriodoAquisitivo);
 				}
 				else if (e.Column == this.diasGozoGridColumn) {
-					e.Style.Text = ELDETEC.StringHelper.FormatDecimalToString(ferias.DiasGozo);
+					e.Style.Text = WK.StringHelper.FormatDecimalToString(ferias.DiasGozo);
 				}
 				else if (e.Column == this.periodoGozoGridColumn) {
-					e.Style.Text = ELDETEC.StringHelper.FormatDateTimeToString(ferias.InicioFerias) + " à " + ELDETEC.StringHelper.FormatDateTimeToString(ferias.FinalFerias);
+					e.Style.Text = WK.StringHelper.FormatDateTimeToString(ferias.InicioFerias) + " à " + WK.StringHelper.FormatDateTimeToString(ferias.FinalFerias);
 				}
 				else if (e.Column == this.diasAbonoGridColumn) {
-					e.Style.Text = ELDETEC.StringHelper.FormatDecimalToString(ferias.DiasAbono);
+					e.Style.Text = WK.StringHelper.FormatDecimalToString(ferias.DiasAbono);
 				}
 				else if (e.Column == this.periodoAbonoGridColumn) {
-					e.Style.Text = ELDETEC.StringHelper.FormatDateTimeToString(ferias.InicioAbonoPecuniario) + " à " + ELDETEC.StringHelper.FormatDateTimeToString(ferias.FinalAbonoPecuniario);
+					e.Style.Text = WK.StringHelper.FormatDateTimeToString(ferias.InicioAbonoPecuniario) + " à " + WK.StringHelper.FormatDateTimeToString(ferias.FinalAbonoPecuniario);
 				}
 			}
 		}
@@ -1312,18 +1313,18 @@ namespace DFCTPS {
 					if (altSal.TipoSalario == TipoSalario.ValoresFinais && altSal.ValorSalario == 0)
 						e.Style.Text = string.Empty;
 					else
-						e.Style.Text = ELDETEC.Conversao.ParaString(altSal.ValorSalario, 2);
+						e.Style.Text = WK.Conversao.ParaString(altSal.ValorSalario, 2);
 				}
 				else if (e.Column == this.historicoAltSalGridColumn) {
 					string strHist = string.Empty;
 					if (altSal.IdHistorico != 0) {
-						ELDETEC.Radar.Objetos.Historico hist = this.Editor.HistoricoBiz.Le(altSal.IdHistorico);
+						WK.Radar.Objetos.Historico hist = this.Editor.HistoricoBiz.Le(altSal.IdHistorico);
 						if (hist != null && hist.Codigo.Length > 0 && hist.Descricao.Length > 0) {
-							strHist = hist.Codigo + " - " + ELDETEC.Texto.MontaComplemento(hist.Descricao, altSal.ComplementoHistorico);
+							strHist = hist.Codigo + " - " + WK.Texto.MontaComplemento(hist.Descricao, altSal.ComplementoHistorico);
 						}
 					}
 					else {
-						strHist = altSal.ComplementoHistorico.TemComplementos ? ELDETEC.Texto.MontaComplemento("*", altSal.ComplementoHistorico) : string.Empty;
+						strHist = altSal.ComplementoHistorico.TemComplementos ? WK.Texto.MontaComplemento("*", altSal.ComplementoHistorico) : string.Empty;
 					}
 					e.Style.Text = strHist;
 				}
