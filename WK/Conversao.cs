@@ -1,3 +1,5 @@
+using System;
+
 namespace WK
 {
 	/// <summary>
@@ -15,6 +17,35 @@ namespace WK
 			if (texto == null || texto.Trim().Length == 0)
 				return 0;
 			return ushort.Parse(texto.Trim());
+		}
+
+		/// <summary>
+		/// Texto em int; vazio ou texto que não é número dá 0.
+		/// </summary>
+		public static int ParaInt(string texto)
+		{
+			int valor;
+			return texto != null && int.TryParse(texto.Trim(), out valor) ? valor : 0;
+		}
+
+		/// <summary>Data em "dd/MM/yyyy"; a data zerada (DateTime.MinValue) dá texto vazio.</summary>
+		public static string ParaString(DateTime data)
+		{
+			return DateTimeHelper.EhDataZerada(data) ? string.Empty : data.ToString("dd/MM/yyyy");
+		}
+
+		/// <summary>Horas em número decimal (8:30 = 8,5).</summary>
+		public static decimal ParaDecimal(Hora hora)
+		{
+			return hora.TotalMinutos / 60m;
+		}
+
+		/// <summary>Número decimal de horas em Hora, arredondado ao minuto (8,5 = 8:30).</summary>
+		public static Hora ParaHora(decimal horas)
+		{
+			Hora hora = new Hora();
+			hora.TotalMinutos = (int)Math.Round(horas * 60m);
+			return hora;
 		}
 	}
 }

@@ -140,7 +140,7 @@ namespace WK.Importacao
 
 		#region Texto do arquivo
 
-		/// <summary>Texto de um valor no arquivo: Hora "hh:mm", bool "S"/"N", enum pelo nome, cor pelo nome ou #RRGGBB.</summary>
+		/// <summary>Texto de um valor no arquivo: Hora "hh:mm", bool "S"/"N", enum pelo nome, cor pelo nome ou #RRGGBB, data "dd/MM/yyyy".</summary>
 		public static string ParaTexto(object valor)
 		{
 			if (valor == null)
@@ -151,6 +151,8 @@ namespace WK.Importacao
 				return (bool)valor ? "S" : "N";
 			if (valor is Color)
 				return ColorTranslator.ToHtml((Color)valor);
+			if (valor is DateTime)
+				return ((DateTime)valor).ToString("dd/MM/yyyy", cultura);
 			if (valor is IFormattable && !(valor is Enum))
 				return ((IFormattable)valor).ToString(null, cultura);
 			return valor.ToString();

@@ -59,5 +59,12 @@ namespace Syncfusion.Windows.Forms.Grid
 		{
 			get { return selections; }
 		}
+
+		/// <summary>Rola a grade até a célula (linha 0 = títulos, linhas de dados a partir de 1).</summary>
+		public void ScrollCellInView(int rowIndex, int colIndex)
+		{
+			if (rowIndex >= 1 && rowIndex <= Rows.Count)
+				FirstDisplayedScrollingRowIndex = rowIndex - 1;
+		}
 	}
 }

@@ -204,6 +204,9 @@ namespace DFEscala
 			this.radarCommandList.Grid = this.wkGrid;
 
 			this.radarCommandList.SetCommand(this.arquivoAbrirEmpresaMenuItem, this.radarCommandList.AbreEmpresaCommand);
+			this.radarCommandList.SetCommand(this.editarRecortarMenuItem, this.radarCommandList.RecortarCommand);
+			this.radarCommandList.SetCommand(this.editarCopiarMenuItem, this.radarCommandList.CopiarCommand);
+			this.radarCommandList.SetCommand(this.menuItem3, this.radarCommandList.ColarCommand);
 			this.radarCommandList.SetCommand(this.arquivoFecharEmpresaMenuItem, this.radarCommandList.FechaEmpresaCommand);
 			this.radarCommandList.SetCommand(this.exibirAtualizarMenuItem, this.radarCommandList.AtualizarCommand);
 			this.radarCommandList.SetCommand(this.acaoLabel, this.radarCommandList.AlteracaoConsultaCommand);
@@ -1836,6 +1839,7 @@ namespace DFEscala
 		{
             if (simulacaoValidator.IsValid)
             {
+                this.Editor.Recupera();
                 Escala escala = this.Editor.Selecionados[0].Editado as Escala;
                 if (escala.GetHorariosEscala().Length > 0)
                 {

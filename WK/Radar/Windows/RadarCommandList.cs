@@ -18,7 +18,7 @@ namespace WK.Radar.Windows
 	/// </summary>
 	public class RadarCommandList : Component, ISupportInitialize
 	{
-		private Collection<Command> commands = new Collection<Command>();
+		private CommandCollection commands = new CommandCollection();
 		private Hashtable ligacoes = new Hashtable();
 		private Command[] comandosDados;
 		private Form form;
@@ -68,7 +68,7 @@ namespace WK.Radar.Windows
 
 		#region Propriedades
 
-		public Collection<Command> Commands { get { return commands; } }
+		public CommandCollection Commands { get { return commands; } }
 		public Command AbreEmpresaCommand { get { return abreEmpresaCommand; } }
 		public Command FechaEmpresaCommand { get { return fechaEmpresaCommand; } }
 		public Command AtualizarCommand { get { return atualizarCommand; } }
@@ -141,7 +141,12 @@ namespace WK.Radar.Windows
 				((ToolBarButton)alvo).ToolTipText = command.ToolTipText;
 			}
 			else if (alvo is Control)
+			{
 				((Control)alvo).Click += delegate { command.Execute(); };
+				((Control)alvo).TextChanged += delegate { command.OnCommandUpdate(((Control)alvo).Text); };
+				if (alvo is ComboBox)
+					((ComboBox)alvo).SelectedIndexChanged += delegate { command.OnCommandUpdate(((Control)alvo).Text); };
+			}
 			command.EstadoAlterado += delegate { AtualizaEstado(alvo, command); };
 			AtualizaEstado(alvo, command);
 			if (command == alteracaoConsultaCommand)

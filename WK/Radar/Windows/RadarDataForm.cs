@@ -40,13 +40,26 @@ namespace WK.Radar.Windows
 			controle.Select();
 		}
 
+		/// <summary>Foco no primeiro controle de dados, na ordem de tabulação.</summary>
+		public void SetFocusInPrimeiroControle()
+		{
+			if (dataControlsParent != null)
+				dataControlsParent.SelectNextControl(null, true, true, true, true);
+		}
+
 		public DialogResult MessageBox(string mensagem)
 		{
 			return System.Windows.Forms.MessageBox.Show(this, mensagem, WinApp.Current.Nome, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
+		public DialogResult MessageBox(string mensagem, MessageBoxIcon icone, MessageBoxButtons botoes)
+		{
+			return System.Windows.Forms.MessageBox.Show(this, mensagem, WinApp.Current.Nome, botoes, icone);
+		}
+
 		protected override void OnLoad(System.EventArgs e)
 		{
+			RadarWinApp.AbreEmpresaLinhaComando();
 			AtualizaTitulo();
 			base.OnLoad(e);
 		}

@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using WK.Windows;
 
 namespace WK.Radar.Windows
@@ -7,6 +10,8 @@ namespace WK.Radar.Windows
 	/// </summary>
 	public class RadarWinApp : WinApp
 	{
+		private static bool leuEmpresaLinhaComando;
+
 		public static new RadarWinApp Current
 		{
 			get { return WinApp.Current as RadarWinApp; }
@@ -19,6 +24,33 @@ namespace WK.Radar.Windows
 		{
 			if (RadarInstance.TemEmpresaAberta)
 				RadarInstance.AbreEmpresa(RadarInstance.EmpresaAtual.Codigo);
+		}
+
+		/// <summary>
+		/// Inicia outro programa do Radar (ex. "ObveVex.exe"), da pasta dos programas (todos os módulos
+		/// ficam na mesma pasta), com a empresa aberta: argumento -E&lt;empresa&gt;.
+		/// </summary>
+		public static void ExecutaProgramaRadar(Modulo modulo, string programa)
+		{
+			ProcessStartInfo info = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, programa));
+			info.UseShellExecute = false;
+			if (RadarInstance.TemEmpresaAberta)
+				info.Arguments = "\"-E" + RadarInstance.EmpresaAtual.Codigo + "\"";
+			Process.Start(info);
+		}
+
+		/// <summary>
+		/// Abre, uma vez, a empresa passada na linha de comando (-E&lt;empresa&gt;, como ExecutaProgramaRadar
+		/// a passa); chamado ao carregar o formulário principal, antes do seu Load.
+		/// </summary>
+		internal static void AbreEmpresaLinhaComando()
+		{
+			if (leuEmpresaLinhaComando)
+				return;
+			leuEmpresaLinhaComando = true;
+			foreach (string argumento in Environment.GetCommandLineArgs())
+				if (argumento.StartsWith("-E") && argumento.Length > 2)
+					RadarInstance.AbreEmpresa(argumento.Substring(2));
 		}
 	}
 }

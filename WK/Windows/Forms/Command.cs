@@ -19,6 +19,8 @@ namespace WK.Windows.Forms
 		public event EventHandler CommandExecute;
 		/// <summary>Enabled ou Checked mudou.</summary>
 		public event EventHandler EstadoAlterado;
+		/// <summary>Um controle ligado ao comando mudou (texto, item escolhido).</summary>
+		public event CommandUpdateEventHandler CommandUpdate;
 
 		public Command()
 		{
@@ -72,6 +74,12 @@ namespace WK.Windows.Forms
 		{
 			if (enabled && CommandExecute != null)
 				CommandExecute(this, EventArgs.Empty);
+		}
+
+		internal void OnCommandUpdate(string texto)
+		{
+			if (CommandUpdate != null)
+				CommandUpdate(this, new CommandUpdateEventArgs(texto));
 		}
 
 		private void OnEstadoAlterado()

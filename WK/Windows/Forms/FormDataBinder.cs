@@ -10,12 +10,14 @@ namespace WK.Windows.Forms
 	[Flags]
 	public enum DataBindActions
 	{
+		None = 0,
 		Display = 1,
 		Update = 2
 	}
 
 	public enum DataBindFormat
 	{
+		Default,
 		Date
 	}
 
@@ -76,6 +78,10 @@ namespace WK.Windows.Forms
 				((EnumComboBox)controle).SelectedEnumValue = valor;
 			else if (controle is HoraTextBox)
 				((HoraTextBox)controle).HoraValue = (Hora)valor;
+			else if (controle is DataTextBox)
+				((DataTextBox)controle).Data = (DateTime)valor;
+			else if (controle is WK.Radar.Windows.HorarioTextBox)
+				((WK.Radar.Windows.HorarioTextBox)controle).IdHorario = (int)valor;
 			else if (valor == null || (EhNumero(valor.GetType()) && Convert.ToDecimal(valor) == 0))
 				controle.Text = "";
 			else
@@ -90,6 +96,10 @@ namespace WK.Windows.Forms
 				return ((EnumComboBox)controle).SelectedEnumValue;
 			if (controle is HoraTextBox)
 				return ((HoraTextBox)controle).HoraValue;
+			if (controle is DataTextBox)
+				return ((DataTextBox)controle).Data;
+			if (controle is WK.Radar.Windows.HorarioTextBox)
+				return ((WK.Radar.Windows.HorarioTextBox)controle).IdHorario;
 			string texto = controle.Text.Trim();
 			if (EhNumero(tipo) && texto.Length == 0)
 				texto = "0";

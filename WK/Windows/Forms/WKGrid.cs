@@ -50,6 +50,8 @@ namespace WK.Windows.Forms
 		private string mappingName;
 		private string text = "";
 		private int defaultWidth = 100;
+		private int minimumWidth;
+		private int maximumWidth;
 		private GridHorizontalAlignment horizontalAlignment = GridHorizontalAlignment.Left;
 		internal DataGridViewColumn Coluna;
 
@@ -69,6 +71,19 @@ namespace WK.Windows.Forms
 		{
 			get { return defaultWidth; }
 			set { defaultWidth = value; }
+		}
+
+		/// <summary>Largura mínima; igual à máxima, a coluna tem largura fixa.</summary>
+		public int MinimumWidth
+		{
+			get { return minimumWidth; }
+			set { minimumWidth = value; }
+		}
+
+		public int MaximumWidth
+		{
+			get { return maximumWidth; }
+			set { maximumWidth = value; }
 		}
 
 		public GridHorizontalAlignment HorizontalAlignment
@@ -122,6 +137,7 @@ namespace WK.Windows.Forms
 		{
 			grid.Dock = DockStyle.Fill;
 			grid.SelectionChanged += new EventHandler(OnSelectionChanged);
+			grid.DoubleClick += delegate { OnDoubleClick(EventArgs.Empty); };
 			Controls.Add(grid);
 		}
 
@@ -198,6 +214,16 @@ namespace WK.Windows.Forms
 			}
 		}
 
+		/// <summary>Linhas selecionadas, em ordem, contadas a partir de 1 (a linha 0 é a dos títulos).</summary>
+		public int[] GetSelectedRows()
+		{
+			ArrayList linhas = new ArrayList();
+			foreach (DataGridViewRow linha in grid.SelectedRows)
+				linhas.Add(linha.Index + 1);
+			linhas.Sort();
+			return (int[])linhas.ToArray(typeof(int));
+		}
+
 		/// <summary>
 		/// Acrescenta ao menu um item por coluna (marcado se visível) que mostra ou esconde a coluna.
 		/// </summary>
@@ -262,6 +288,10 @@ namespace WK.Windows.Forms
 				c.HeaderText = coluna.Text;
 				c.Width = coluna.DefaultWidth;
 				c.DefaultCellStyle.Alignment = coluna.Alinhamento;
+				if (coluna.MinimumWidth > 0)
+					c.MinimumWidth = coluna.MinimumWidth;
+				if (coluna.MinimumWidth > 0 && coluna.MinimumWidth == coluna.MaximumWidth)
+					c.Resizable = DataGridViewTriState.False;
 				grid.Columns.Add(c);
 				coluna.Coluna = c;
 			}

@@ -41,13 +41,21 @@ namespace WK.Windows.Forms.Validators
 
 		/// <summary>Valida o controle: null se válido, senão a mensagem de erro.</summary>
 		public abstract string Valida();
+
+		/// <summary>Valida agora, sem mostrar mensagem.</summary>
+		public bool IsValid
+		{
+			get { return Valida() == null; }
+		}
 	}
 
-	/// <summary>Inválido quando o controle está vazio.</summary>
+	/// <summary>Inválido quando o controle está vazio (a caixa de data, com a data zerada).</summary>
 	public class RequiredFieldValidator : BaseValidator
 	{
 		public override string Valida()
 		{
+			if (ControlToValidate is DataTextBox)
+				return DateTimeHelper.EhDataZerada(((DataTextBox)ControlToValidate).Data) ? ErrorMessage : null;
 			return ControlToValidate.Text.Trim().Length == 0 ? ErrorMessage : null;
 		}
 	}

@@ -1,0 +1,8 @@
+namespace WK.Windows.Forms.Validators
+{
+	/// <summary>Tipo do número que o NumericValidator aceita.</summary>
+	public enum NumericDataType
+	{
+		Integer
+	}
+}

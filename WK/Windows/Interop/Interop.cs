@@ -1,0 +1,9 @@
+namespace WK.Windows.Interop
+{
+	/// <summary>
+	/// Os programas importam o namespace WK.Windows.Interop sem chamar nenhum tipo dele; este tipo interno faz o namespace existir no assembly.
+	/// </summary>
+	internal static class Interop
+	{
+	}
+}
