@@ -1,5 +1,7 @@
 // Stand-in para o Syncfusion Essential Grid (Syncfusion.Windows.Forms.Grid), que não se pode obter:
 // GridControl, a seleção, o estilo da célula e o alinhamento, só com o que os programas usam.
+using System;
+using System.Collections;
 using System.Windows.Forms;
 
 namespace Syncfusion.Windows.Forms.Grid
@@ -60,11 +62,19 @@ namespace Syncfusion.Windows.Forms.Grid
 			get { return selections; }
 		}
 
-		/// <summary>Rola a grade até a célula (linha 0 = títulos, linhas de dados a partir de 1).</summary>
+		/// <summary>
+		/// Rola a grade até a célula (linha e coluna 0 = títulos; dados a partir de 1). A célula vira a atual
+		/// (é o que rola a grade também no Mono); a seleção fica como estava.
+		/// </summary>
 		public void ScrollCellInView(int rowIndex, int colIndex)
 		{
-			if (rowIndex >= 1 && rowIndex <= Rows.Count)
-				FirstDisplayedScrollingRowIndex = rowIndex - 1;
+			if (rowIndex < 1 || rowIndex > Rows.Count || ColumnCount == 0)
+				return;
+			ArrayList selecionadas = new ArrayList(SelectedRows);
+			CurrentCell = Rows[rowIndex - 1].Cells[Math.Max(1, Math.Min(colIndex, ColumnCount)) - 1];
+			ClearSelection();
+			foreach (DataGridViewRow linha in selecionadas)
+				linha.Selected = true;
 		}
 	}
 }

@@ -94,7 +94,7 @@ namespace WK.Radar.Relatorio
 
 		/// <summary>
 		/// Uma linha de títulos (valores null) ou de dados: cada texto na largura da coluna; o texto de uma
-		/// coluna com QuebraTexto que não cabe continua nas linhas seguintes.
+		/// coluna com QuebraTexto que não cabe continua nas linhas seguintes (quebrado num espaço, se há).
 		/// </summary>
 		private void EscreveLinha(StreamWriter saida, string[] textos, object[] valores)
 		{
@@ -106,8 +106,12 @@ namespace WK.Radar.Relatorio
 				for (int i = 0; i < colunas.Count; i++)
 				{
 					int tamanho = colunas[i].Tamanho;
-					string texto = textos[i].Length > tamanho ? textos[i].Substring(0, tamanho) : textos[i];
-					textos[i] = valores != null && colunas[i].QuebraTexto ? textos[i].Substring(texto.Length).TrimStart() : "";
+					bool quebra = valores != null && colunas[i].QuebraTexto;
+					int corte = Math.Min(tamanho, textos[i].Length);
+					if (quebra && corte < textos[i].Length && textos[i].LastIndexOf(' ', tamanho) > 0)
+						corte = textos[i].LastIndexOf(' ', tamanho);
+					string texto = textos[i].Substring(0, corte);
+					textos[i] = quebra ? textos[i].Substring(corte).TrimStart() : "";
 					continua |= textos[i].Length > 0;
 					if (i > 0)
 						linha.Append(' ');
