@@ -204,6 +204,7 @@ namespace Radar.Tests.DFEscala
 			Assert.Equal(new object[] { (ushort)1, (ushort)7, "Noturno e DSR" }, new object[] { gravada.Id, gravada.CodEscala, gravada.Descricao });
 			Assert.Equal(new int[] { Noturno, Dsr }, Array.ConvertAll(gravada.GetHorariosEscala(), delegate(Escala.HorarioEscala p) { return p.IdHorario; }));
 			Assert.Equal(new string[] { "7", "Noturno e DSR", "03/06/2024" }, Linha(Grid, 0));
+			Assert.Equal("1", C<WKTextBox>("codigoTextBox").Text);
 		}
 
 		[Fact]

@@ -21,6 +21,14 @@ namespace WK.Windows.Forms
 				e.Handled = true;
 			base.OnKeyPress(e);
 		}
+
+		/// <summary>Desabilitada com o foco, passa o foco ao próximo controle (como no .NET; o Mono o deixa nela).</summary>
+		protected override void OnEnabledChanged(System.EventArgs e)
+		{
+			base.OnEnabledChanged(e);
+			if (!Enabled && Focused && Parent != null)
+				Parent.SelectNextControl(this, true, true, true, true);
+		}
 	}
 
 	public class WKSplitter : Splitter
