@@ -11,14 +11,13 @@ namespace WK.Radar.Relatorio
 	/// cabeçalho das colunas (o nome da propriedade de cada uma) e as linhas, cada coluna com a sua
 	/// largura, separadas por um espaço. Datas "dd/MM/yyyy", horas "hh:mm", números alinhados à direita
 	/// (os com casas decimais com duas). Sem arquivo de saída, grava na pasta temporária
-	/// "relatorio-&lt;função&gt;-&lt;data-hora&gt;.txt".
+	/// "relatorio-&lt;função&gt;-&lt;data-hora&gt;.txt". Não há leiautes de relatório: o módulo não muda nada.
 	/// </summary>
 	public class GeradorRelatorios
 	{
 		private static readonly CultureInfo cultura = CultureInfo.GetCultureInfo("pt-BR");
 
 		private AbreEmpresaResult empresa;
-		private Modulo modulo;
 		private string funcao;
 		private string nomeRelatorio;
 		private string arquivoSaida;
@@ -28,7 +27,6 @@ namespace WK.Radar.Relatorio
 		public GeradorRelatorios(AbreEmpresaResult empresa, Modulo modulo, string funcao, string nomeRelatorio, string arquivoSaida)
 		{
 			this.empresa = empresa;
-			this.modulo = modulo;
 			this.funcao = funcao;
 			this.nomeRelatorio = nomeRelatorio;
 			this.arquivoSaida = arquivoSaida;
