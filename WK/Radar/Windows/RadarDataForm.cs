@@ -40,11 +40,11 @@ namespace WK.Radar.Windows
 			controle.Select();
 		}
 
-		/// <summary>Foco no primeiro controle de dados, na ordem de tabulação.</summary>
+		/// <summary>Põe o foco no primeiro controle de dados que o aceita, na ordem de tabulação.</summary>
 		public void SetFocusInPrimeiroControle()
 		{
 			if (dataControlsParent != null)
-				dataControlsParent.SelectNextControl(null, true, true, true, true);
+				dataControlsParent.SelectNextControl(null, true, true, true, false);
 		}
 
 		public DialogResult MessageBox(string mensagem)

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 
 namespace WK.Windows.Forms
 {
-	/// <summary>Comandos de uma lista de comandos.</summary>
 	public class CommandCollection : Collection<Command>
 	{
 		public void AddRange(Command[] commands)

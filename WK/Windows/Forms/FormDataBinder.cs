@@ -12,13 +12,18 @@ namespace WK.Windows.Forms
 	{
 		None = 0,
 		Display = 1,
-		Update = 2
+		Update = 2,
+		Get = 4,
+		AfterUpdate = 8,
+		UpdateOnly = 16
 	}
 
 	public enum DataBindFormat
 	{
-		Default,
-		Date
+		Date,
+		None,
+		Normal,
+		Default
 	}
 
 	/// <summary>

@@ -1,7 +1,8 @@
 namespace WK.Windows.Forms.Validators
 {
 	/// <summary>
-	/// Inválido quando o texto do controle não é um número do tipo pedido entre MinValue e MaxValue.
+	/// Inválido quando o texto do controle não é um número inteiro (sem sinal, em UnsignedInteger)
+	/// ou fica fora de MinValue..MaxValue (limite null: sem limite). Texto vazio vale 0.
 	/// </summary>
 	public class NumericValidator : BaseValidator
 	{
@@ -29,10 +30,15 @@ namespace WK.Windows.Forms.Validators
 
 		public override string Valida()
 		{
-			long valor;
-			if (!long.TryParse(ControlToValidate.Text.Trim(), out valor))
+			string texto = ControlToValidate.Text.Trim();
+			long valor = 0;
+			if (texto.Length > 0 && !long.TryParse(texto, out valor))
 				return ErrorMessage;
-			if ((minValue != null && valor < long.Parse(minValue)) || (maxValue != null && valor > long.Parse(maxValue)))
+			if (numericDataType == NumericDataType.UnsignedInteger && valor < 0)
+				return ErrorMessage;
+			if (minValue != null && valor < long.Parse(minValue))
+				return ErrorMessage;
+			if (maxValue != null && valor > long.Parse(maxValue))
 				return ErrorMessage;
 			return null;
 		}
