@@ -40,5 +40,25 @@ namespace WK
 		{
 			return valor.ToString("N" + casas, CultureInfo.GetCultureInfo("pt-BR"));
 		}
+
+		/// <summary>Data em "dd/MM/yyyy"; a data zerada (DateTime.MinValue) dá texto vazio.</summary>
+		public static string ParaString(DateTime data)
+		{
+			return DateTimeHelper.EhDataZerada(data) ? string.Empty : data.ToString("dd/MM/yyyy");
+		}
+
+		/// <summary>Horas em número decimal (8:30 = 8,5).</summary>
+		public static decimal ParaDecimal(Hora hora)
+		{
+			return hora.TotalMinutos / 60m;
+		}
+
+		/// <summary>Número decimal de horas em Hora, arredondado ao minuto (8,5 = 8:30).</summary>
+		public static Hora ParaHora(decimal horas)
+		{
+			Hora hora = new Hora();
+			hora.TotalMinutos = (int)Math.Round(horas * 60m);
+			return hora;
+		}
 	}
 }

@@ -103,5 +103,20 @@ namespace Syncfusion.Windows.Forms.Grid
 				return sinal * string.Compare(Convert.ToString(c1.Value), Convert.ToString(c2.Value), StringComparison.CurrentCulture);
 			}
 		}
+
+		/// <summary>
+		/// Rola a grade até a célula (linha e coluna 0 = títulos; dados a partir de 1). A célula vira a atual
+		/// (é o que rola a grade também no Mono); a seleção fica como estava.
+		/// </summary>
+		public void ScrollCellInView(int rowIndex, int colIndex)
+		{
+			if (rowIndex < 1 || rowIndex > Rows.Count || ColumnCount == 0)
+				return;
+			ArrayList selecionadas = new ArrayList(SelectedRows);
+			CurrentCell = Rows[rowIndex - 1].Cells[Math.Max(1, Math.Min(colIndex, ColumnCount)) - 1];
+			ClearSelection();
+			foreach (DataGridViewRow linha in selecionadas)
+				linha.Selected = true;
+		}
 	}
 }

@@ -143,7 +143,12 @@ namespace WK.Radar.Windows
 				((ToolBarButton)alvo).ToolTipText = command.ToolTipText;
 			}
 			else if (alvo is Control)
+			{
 				((Control)alvo).Click += delegate { command.Execute(); };
+				((Control)alvo).TextChanged += delegate { command.OnCommandUpdate(((Control)alvo).Text); };
+				if (alvo is ComboBox)
+					((ComboBox)alvo).SelectedIndexChanged += delegate { command.OnCommandUpdate(((Control)alvo).Text); };
+			}
 			command.EstadoAlterado += delegate { AtualizaEstado(alvo, command); };
 			AtualizaEstado(alvo, command);
 			if (command == alteracaoConsultaCommand)

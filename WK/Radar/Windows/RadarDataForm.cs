@@ -51,6 +51,11 @@ namespace WK.Radar.Windows
 			return System.Windows.Forms.MessageBox.Show(this, mensagem, WinApp.Current.Nome, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
+		public DialogResult MessageBox(string mensagem, MessageBoxIcon icone, MessageBoxButtons botoes)
+		{
+			return System.Windows.Forms.MessageBox.Show(this, mensagem, WinApp.Current.Nome, botoes, icone);
+		}
+
 		protected override void OnLoad(System.EventArgs e)
 		{
 			RadarWinApp.AbreEmpresaLinhaComando();

@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using WK.Windows;
 
 namespace WK.Radar.Windows
@@ -22,6 +24,19 @@ namespace WK.Radar.Windows
 		{
 			if (RadarInstance.TemEmpresaAberta)
 				RadarInstance.AbreEmpresa(RadarInstance.EmpresaAtual.Codigo);
+		}
+
+		/// <summary>
+		/// Inicia outro programa do Radar (ex. "ObveVex.exe"), da pasta dos programas (todos os módulos
+		/// ficam na mesma pasta), com a empresa aberta: argumento -E&lt;empresa&gt;.
+		/// </summary>
+		public static void ExecutaProgramaRadar(Modulo modulo, string programa)
+		{
+			ProcessStartInfo info = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, programa));
+			info.UseShellExecute = false;
+			if (RadarInstance.TemEmpresaAberta)
+				info.Arguments = "\"-E" + RadarInstance.EmpresaAtual.Codigo + "\"";
+			Process.Start(info);
 		}
 
 		/// <summary>

@@ -24,6 +24,7 @@ namespace WK.Windows.Forms
 		Date,
 		None,
 		Normal,
+		Default,
 		Nenhum = None
 	}
 
@@ -86,6 +87,10 @@ namespace WK.Windows.Forms
 				((HoraTextBox)controle).HoraValue = (Hora)valor;
 			else if (controle is FuncionarioTextBox)
 				((FuncionarioTextBox)controle).MostraFuncionario(Convert.ToUInt32(valor));
+			else if (controle is DataTextBox)
+				((DataTextBox)controle).Data = (DateTime)valor;
+			else if (controle is WK.Radar.Windows.HorarioTextBox)
+				((WK.Radar.Windows.HorarioTextBox)controle).IdHorario = (int)valor;
 			else if (valor == null || (EhNumero(valor.GetType()) && Convert.ToDecimal(valor) == 0))
 				controle.Text = "";
 			else
@@ -102,6 +107,10 @@ namespace WK.Windows.Forms
 				return ((HoraTextBox)controle).HoraValue;
 			if (controle is FuncionarioTextBox)
 				return Convert.ChangeType(((FuncionarioTextBox)controle).IdFuncionario, tipo);
+			if (controle is DataTextBox)
+				return ((DataTextBox)controle).Data;
+			if (controle is WK.Radar.Windows.HorarioTextBox)
+				return ((WK.Radar.Windows.HorarioTextBox)controle).IdHorario;
 			string texto = controle.Text.Trim();
 			if (EhNumero(tipo) && texto.Length == 0)
 				texto = "0";
