@@ -32,7 +32,7 @@ namespace WK.Radar.Windows
 		private Command incluirCommand, excluirCommand, limparCommand, imprimirCommand, sairCommand;
 		private Command recortarCommand, copiarCommand, colarCommand;
 		private Command exibirBarraFerramentasCommand, exibirBarraStatusCommand, emptyCommand;
-		private Command sobreCommand, ajudaDoRadarCommand, conteudoEIndiceCommand;
+		private Command sobreCommand, ajudaDoRadarCommand, conteudoEIndiceCommand, propriedadesCommand;
 
 		public RadarCommandList()
 		{
@@ -54,9 +54,10 @@ namespace WK.Radar.Windows
 			sobreCommand = Cria("Sobre", "Mostra o nome e a versão do programa", new EventHandler(OnSobre));
 			ajudaDoRadarCommand = Cria("Ajuda do Radar", "Mostra a ajuda do Radar", new EventHandler(OnAjudaDoRadar));
 			conteudoEIndiceCommand = Cria("Conteúdo e Índice", "Mostra o conteúdo da ajuda do programa", new EventHandler(OnConteudoEIndice));
+			propriedadesCommand = Cria("Propriedades", "Propriedades do cadastro na empresa aberta", null);	// o programa abre a janela
 			exibirBarraFerramentasCommand.Checked = true;
 			exibirBarraStatusCommand.Checked = true;
-			comandosDados = new Command[] { fechaEmpresaCommand, atualizarCommand, incluirCommand, excluirCommand, limparCommand, imprimirCommand };
+			comandosDados = new Command[] { fechaEmpresaCommand, atualizarCommand, incluirCommand, excluirCommand, limparCommand, imprimirCommand, propriedadesCommand };
 			RadarInstance.AbriuEmpresa += new EmpresaEventHandler(OnEmpresa);
 			RadarInstance.FechouEmpresa += new EmpresaEventHandler(OnEmpresa);
 			OnEmpresa(null, null);
@@ -88,6 +89,7 @@ namespace WK.Radar.Windows
 		public Command SobreCommand { get { return sobreCommand; } }
 		public Command AjudaDoRadarCommand { get { return ajudaDoRadarCommand; } }
 		public Command ConteudoEIndiceCommand { get { return conteudoEIndiceCommand; } }
+		public Command PropriedadesCommand { get { return propriedadesCommand; } }
 
 		public WKGrid Grid
 		{

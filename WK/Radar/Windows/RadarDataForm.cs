@@ -40,6 +40,11 @@ namespace WK.Radar.Windows
 			controle.Select();
 		}
 
+		public void HabilitaControle(Control controle, bool habilita)
+		{
+			controle.Enabled = habilita;
+		}
+
 		/// <summary>Põe o foco no primeiro controle de dados que o aceita, na ordem de tabulação.</summary>
 		public void SetFocusInPrimeiroControle()
 		{

@@ -49,6 +49,7 @@ namespace WK.Radar.Windows
 			}
 		}
 
+		public ToolBarButton ImprimirToolBarButton { get { return imprimirToolBarButton; } }
 		public ToolBarButton ExcluirToolBarButton { get { return excluirToolBarButton; } }
 		public ToolBarButton FiltroToolBarButton { get { return filtroToolBarButton; } }
 		public ToolBarButton LocalizarToolBarButton { get { return localizarToolBarButton; } }

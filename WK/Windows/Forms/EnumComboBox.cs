@@ -28,7 +28,7 @@ namespace WK.Windows.Forms
 			CarregaItens();
 		}
 
-		/// <summary>Nomes dos valores a mostrar; vazio mostra todos.</summary>
+		/// <summary>Descrições dos valores a esconder; vazio mostra todos.</summary>
 		public string[] Filtro
 		{
 			get { return filtro; }
@@ -57,7 +57,7 @@ namespace WK.Windows.Forms
 		{
 			Items.Clear();
 			foreach (object valor in Enum.GetValues(tipoEnum))
-				if ((filtro.Length == 0 || Array.IndexOf(filtro, valor.ToString()) != -1)
+				if (Array.IndexOf(filtro, EnumHelper.GetDescricao(valor)) == -1
 					&& (Items.Count == 0 || !((Item)Items[Items.Count - 1]).Valor.Equals(valor)))	// dois nomes, um valor: um item
 				{
 					Item item = new Item();

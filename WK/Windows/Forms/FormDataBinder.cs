@@ -4,22 +4,27 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
+using WK.Radar.Windows;
 
 namespace WK.Windows.Forms
 {
 	[Flags]
 	public enum DataBindActions
 	{
+		None = 0,
 		Display = 1,
 		Update = 2,
 		Get = 4,
-		AfterUpdate = 8
+		AfterUpdate = 8,
+		All = Display | Update | Get | AfterUpdate,
+		Read = 16
 	}
 
 	public enum DataBindFormat
 	{
 		Date,
-		None
+		None,
+		Default
 	}
 
 	/// <summary>
@@ -39,10 +44,10 @@ namespace WK.Windows.Forms
 		{
 		}
 
-		/// <summary>Liga o controle à propriedade; null ou "" desliga.</summary>
+		/// <summary>Liga o controle à propriedade (caminho com pontos: "Endereco.Bairro"); null, "" ou " " desliga.</summary>
 		public void SetBindProperty(Control controle, string propriedade)
 		{
-			if (propriedade == null || propriedade.Length == 0)
+			if (propriedade == null || propriedade.Trim().Length == 0)
 				propriedades.Remove(controle);
 			else
 				propriedades[controle] = propriedade;
@@ -51,10 +56,12 @@ namespace WK.Windows.Forms
 		public void Mostra(RegistroCollection registros)
 		{
 			object obj = registros[0].Editado;
-			foreach (DictionaryEntry ligacao in propriedades)
+			DictionaryEntry[] ligacoes = new DictionaryEntry[propriedades.Count];
+			propriedades.CopyTo(ligacoes, 0);	// mostrar um valor pode religar controles (eventos do formulário)
+			foreach (DictionaryEntry ligacao in ligacoes)
 			{
-				PropertyInfo propriedade = obj.GetType().GetProperty((string)ligacao.Value);
-				MostraValor((Control)ligacao.Key, propriedade.GetValue(obj, null));
+				object dono = Dono(obj, (string)ligacao.Value);
+				MostraValor((Control)ligacao.Key, dono == null ? null : Propriedade(dono, (string)ligacao.Value).GetValue(dono, null));
 			}
 		}
 
@@ -62,13 +69,27 @@ namespace WK.Windows.Forms
 		{
 			foreach (Registro registro in registros)
 			{
-				object obj = registro.Editado;
 				foreach (DictionaryEntry ligacao in propriedades)
 				{
-					PropertyInfo propriedade = obj.GetType().GetProperty((string)ligacao.Value);
-					propriedade.SetValue(obj, LeValor((Control)ligacao.Key, propriedade.PropertyType), null);
+					object dono = Dono(registro.Editado, (string)ligacao.Value);
+					PropertyInfo propriedade = Propriedade(dono, (string)ligacao.Value);
+					propriedade.SetValue(dono, LeValor((Control)ligacao.Key, propriedade.PropertyType), null);
 				}
 			}
+		}
+
+		/// <summary>Objeto que tem a última propriedade do caminho ("Endereco.Bairro": o Endereco do registro).</summary>
+		private static object Dono(object obj, string caminho)
+		{
+			string[] partes = caminho.Split('.');
+			for (int i = 0; i < partes.Length - 1 && obj != null; i++)
+				obj = obj.GetType().GetProperty(partes[i]).GetValue(obj, null);
+			return obj;
+		}
+
+		private static PropertyInfo Propriedade(object dono, string caminho)
+		{
+			return dono.GetType().GetProperty(caminho.Substring(caminho.LastIndexOf('.') + 1));
 		}
 
 		private static void MostraValor(Control controle, object valor)
@@ -94,6 +115,8 @@ namespace WK.Windows.Forms
 			if (controle is HoraTextBox)
 				return ((HoraTextBox)controle).HoraValue;
 			string texto = controle.Text.Trim();
+			if (controle is MascaraTextBox && EhNumero(tipo))	// o número da caixa com máscara: só os algarismos
+				texto = ((MascaraTextBox)controle).TextoNaoFormatado;
 			if (EhNumero(tipo) && texto.Length == 0)
 				texto = "0";
 			return Convert.ChangeType(texto, tipo);

@@ -55,6 +55,11 @@ namespace WK.Windows.Forms
 			this.editado = editado;
 		}
 
+		/// <summary>O objeto, com uma cópia para editar.</summary>
+		public Registro(object objeto) : this(objeto, RegistroEditor.Copia(objeto))
+		{
+		}
+
 		public object Inicial
 		{
 			get { return inicial; }
@@ -168,6 +173,16 @@ namespace WK.Windows.Forms
 				Dispara(MostraRegistros);
 		}
 
+		/// <summary>Entra em alteração com os registros dados; mostra-os se pedido.</summary>
+		public void EditaRegistros(RegistroCollection registros, bool mostra)
+		{
+			selecionados.Clear();
+			selecionados.AddRange(registros);
+			emInclusao = false;
+			if (mostra)
+				Dispara(MostraRegistros);
+		}
+
 		public void Recupera()
 		{
 			Dispara(RecuperaRegistros);
@@ -204,7 +219,7 @@ namespace WK.Windows.Forms
 				evento(this, new RegistroEventArgs(selecionados));
 		}
 
-		private static object Copia(object obj)
+		internal static object Copia(object obj)
 		{
 			return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, null);
 		}

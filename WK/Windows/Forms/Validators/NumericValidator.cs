@@ -4,7 +4,8 @@ namespace WK.Windows.Forms.Validators
 {
 	public enum NumericDataType
 	{
-		Int
+		Int,
+		UnsignedInteger
 	}
 
 	/// <summary>

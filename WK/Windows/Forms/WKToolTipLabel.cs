@@ -1,0 +1,26 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace WK.Windows.Forms
+{
+	/// <summary>
+	/// Rótulo que mostra também o seu texto como dica (o texto pode não caber no rótulo).
+	/// </summary>
+	public class WKToolTipLabel : Label
+	{
+		private ToolTip toolTip = new ToolTip();
+
+		public WKToolTipLabel(IContainer container)
+		{
+			container.Add(this);
+			container.Add(toolTip);
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			toolTip.SetToolTip(this, Text);
+			base.OnTextChanged(e);
+		}
+	}
+}
