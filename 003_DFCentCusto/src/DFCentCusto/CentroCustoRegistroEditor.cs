@@ -1,12 +1,12 @@
 using System;
 using System.Collections;
 
-using ELDETEC.Radar;
-using ELDETEC.Radar.Biz;
-using ELDETEC.Radar.Objetos;
-using ELDETEC.Radar.Importacao;
-using ELDETEC.Radar.Windows;
-using ELDETEC.Windows.Forms;
+using WK.Radar;
+using WK.Radar.Biz;
+using WK.Radar.Objetos;
+using WK.Radar.Importacao;
+using WK.Radar.Windows;
+using WK.Windows.Forms;
 
 namespace DFCentCusto
 {

@@ -1,11 +1,11 @@
 using System;
 
-using ELDETEC.Radar;
-using ELDETEC.Radar.Objetos;
-using ELDETEC.Radar.Biz;
-using ELDETEC.Radar.Windows;
-using ELDETEC.Windows;
-using ELDETEC.Windows.Forms;
+using WK.Radar;
+using WK.Radar.Objetos;
+using WK.Radar.Biz;
+using WK.Radar.Windows;
+using WK.Windows;
+using WK.Windows.Forms;
 
 namespace DFCentCusto
 {

@@ -1,14 +1,14 @@
-using ELDETEC.Radar.Objetos;
-using ELDETEC.Windows.Forms.GridCampos;
-using ELDETEC.Importacao;
+using WK.Radar.Objetos;
+using WK.Windows.Forms.GridCampos;
+using WK.Importacao;
 
 using Syncfusion.Windows.Forms.Grid;
 
-using ELDETEC.Radar;
-using ELDETEC.Radar.Biz;
-using ELDETEC.Windows;
-using ELDETEC.Windows.Forms;
-using ELDETEC.Radar.Windows;
+using WK.Radar;
+using WK.Radar.Biz;
+using WK.Windows;
+using WK.Windows.Forms;
+using WK.Radar.Windows;
 
 namespace DFCentCusto
 {

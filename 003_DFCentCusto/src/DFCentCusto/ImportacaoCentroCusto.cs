@@ -1,8 +1,8 @@
 using System;
 
-using ELDETEC.Radar.Objetos;
-using ELDETEC.Importacao;
-using ELDETEC.Radar.Importacao;
+using WK.Radar.Objetos;
+using WK.Importacao;
+using WK.Radar.Importacao;
 
 namespace DFCentCusto
 {

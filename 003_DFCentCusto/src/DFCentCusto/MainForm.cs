@@ -2270,7 +2270,7 @@ namespace DFCentCusto
 		{
 			if (terceiroPanel.Visible)
 			{
-				if(inscricaoMascaraTextBox.Text == "00.000.000/0000.00")
+				if(inscricaoMascaraTextBox.Text == "00.000.000/0000-00")
 				{
 					e.ErrorMessage = " É necessário informar um CNPJ válido";
 					e.IsValid = false;
