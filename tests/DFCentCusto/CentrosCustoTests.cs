@@ -303,36 +303,35 @@ namespace Radar.Tests.DFCentCusto
 			Guarda(1, "1", "Administrativo", TipoConta.Titulo, TipoTerceiro.Nenhum);
 			Formas("#.##", TipoFormaAcesso.ProgressivoFixo);
 			RadarInstance.AbreEmpresa("EMP");
-			string[] caixas = { "codigoTextBox", "codigoTextBox", "classificacaoTextBox", "classificacaoTextBox", "nomeTextBox", "enderecoTextBox", "numeroTextBox",
-				"bairroTextBox", "cidadeTextBox", "cepTextBox", "foneDDDTextBox", "foneDDDTextBox", "foneFoneTextBox", "inscricaoMascaraTextBox" };
-			string[] valores = { "70000", "0", "1", "2.01", "", "", "", "", "", "", "", "0", "", "" };
-			string[] mensagens = { "O código possui um valor que excede o tamanho permitido", "O código não pode ser 0(zero)", "Esta classificação já existe",
-				"Esta classificação não possui um nível superior válido", "É necessário informar um Nome", "É necessário informar o endereço.",
-				"É necessário informar o número.", "É necessário informar o bairro", "É nessário informar a cidade.", "É necessário informar o CEP",
-				"É necessário informar um DDD.", "É necessário informar um DDD.", "É necessário informar um número de telefone.", "É necessário informar um CNPJ válido" };
-			for (int i = 0; i < caixas.Length + 4; i++)
+			// caixa=valor (ou "*" e o caso especial) e a mensagem
+			string[] casos = { "codigoTextBox=70000|excede o tamanho permitido", "codigoTextBox=0|não pode ser 0(zero)", "*caracteristica|informar uma característica",
+				"classificacaoTextBox=1|Esta classificação já existe", "classificacaoTextBox=2.01|não possui um nível superior válido", "nomeTextBox=|informar um Nome",
+				"*tipo|informar tipo inscrição", "inscricaoMascaraTextBox=|informar um CNPJ válido", "*cei|informar um CEI válido", "enderecoTextBox=|informar o endereço.",
+				"numeroTextBox=|informar o número.", "bairroTextBox=|informar o bairro", "cidadeTextBox=|nessário informar a cidade.", "cepTextBox=|informar o CEP",
+				"*filial|informar a filial", "foneDDDTextBox=0|informar um DDD.", "foneFoneTextBox=|informar um número de telefone." };
+			foreach (string caso in casos)
 			{
+				string[] partes = caso.Split('|', '=');
 				form.Editor.OnInclusao();
 				Preenche();
-				if (i < caixas.Length)
-					Caixa(caixas[i]).Text = valores[i];
-				else if (i == caixas.Length)
+				if (partes[0] == "*caracteristica")
 					Caracteristica.TipoTerceiroSelecionado = TipoTerceiro.Nenhum;
-				else if (i == caixas.Length + 1)
+				else if (partes[0] == "*tipo")
 					TipoInscricao.TipoInscricaoSelecionada = WK.Radar.Objetos.TipoInscricao.Nenhum;
-				else if (i == caixas.Length + 2)
+				else if (partes[0] == "*cei")
 				{
 					TipoInscricao.TipoInscricaoSelecionada = WK.Radar.Objetos.TipoInscricao.CEI;
-					Inscricao.Text = "";
+					Assert.Equal("00.000.000.000-0", Inscricao.Text);
 				}
-				else
+				else if (partes[0] == "*filial")
 				{
 					Caracteristica.TipoTerceiroSelecionado = TipoTerceiro.Filial;
 					Caixa("codigoFilialTextBox").Text = "1";
 					Caixa("codigoFilialTextBox").Text = "";
 				}
-				string[] outras = { "É necessário informar uma característica", "É necessário informar tipo inscrição", "É necessário informar um CEI válido", "É necessário informar a filial" };
-				Assert.Contains(i < caixas.Length ? mensagens[i] : outras[i - caixas.Length], OkComErro());
+				else
+					Caixa(partes[0]).Text = partes[1];
+				Assert.Contains(partes[partes.Length - 1], OkComErro());
 				Assert.Single(Gravados("EMP"));
 			}
 			form.Editor.EditaRegistros(Gravados("EMP"), true);

@@ -110,6 +110,8 @@ namespace WK.Radar.Windows
 				listBox.Dock = DockStyle.Fill;
 				foreach (object registro in registros)
 					listBox.Items.Add(GetCodigo(registro) + " - " + GetDescricao(registro));
+				if (listBox.Items.Count > 0)
+					listBox.SelectedIndex = 0;
 				listBox.DoubleClick += delegate { lista.DialogResult = DialogResult.OK; };
 				Button okButton = new Button();
 				okButton.Text = "OK";

@@ -56,8 +56,9 @@ namespace WK.Windows.Forms
 		public void Mostra(RegistroCollection registros)
 		{
 			object obj = registros[0].Editado;
-			DictionaryEntry[] ligacoes = new DictionaryEntry[propriedades.Count];
-			propriedades.CopyTo(ligacoes, 0);	// mostrar um valor pode religar controles (eventos do formulário)
+			ArrayList ligacoes = new ArrayList();	// mostrar um valor pode religar controles (eventos do formulário)
+			foreach (DictionaryEntry ligacao in propriedades)
+				ligacoes.Add(ligacao);
 			foreach (DictionaryEntry ligacao in ligacoes)
 			{
 				object dono = Dono(obj, (string)ligacao.Value);

@@ -17,6 +17,12 @@ namespace WK.Windows.Forms
 			container.Add(toolTip);
 		}
 
+		/// <summary>Pelo menos a altura de uma linha do texto (mais baixo, o texto não aparece).</summary>
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			base.SetBoundsCore(x, y, width, Math.Max(height, PreferredHeight), specified);
+		}
+
 		protected override void OnTextChanged(EventArgs e)
 		{
 			toolTip.SetToolTip(this, Text);
