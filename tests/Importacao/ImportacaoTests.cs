@@ -86,20 +86,14 @@ namespace Radar.Tests.Importacao
 
 	public class ImportacaoTests : IDisposable
 	{
-		private readonly string dados = Path.Combine(Path.GetTempPath(), "radar-imp-" + Guid.NewGuid().ToString("N"));
+		private readonly Ambiente ambiente = new Ambiente("Radar", null, "A", "B");
 		private readonly Empresa a = new Empresa("A"), b = new Empresa("B");
 		private readonly FuncaoImportacao imp = FuncaoImportacao.Carrega("HorarioImp"), exp = FuncaoImportacao.Carrega("HorarioExp");
 		private readonly string tipo = typeof(HorarioTeste).FullName, tipoBiz = typeof(HorarioTesteBiz).FullName;
 
-		public ImportacaoTests()
-		{
-			Environment.SetEnvironmentVariable("RADAR_DADOS", dados);
-		}
-
 		public void Dispose()
 		{
-			Environment.SetEnvironmentVariable("RADAR_DADOS", null);
-			Directory.Delete(dados, true);
+			ambiente.Dispose();
 		}
 
 		private static string Xml(HorarioTeste[] horarios)
@@ -125,7 +119,7 @@ namespace Radar.Tests.Importacao
 				new TurnoTeste { HoraInicio = new Hora(8, 0), HoraFim = new Hora(12, 0) },
 				new TurnoTeste { HoraInicio = new Hora(13, 0), HoraFim = new Hora(23, 0), TipoTurnoHorario = TipoTurnoTeste.Noturno });
 			Grava(a, 9, "Plantão", new TurnoTeste { HoraInicio = new Hora(22, 0), HoraFim = new Hora(30, 0), TipoTurnoHorario = TipoTurnoTeste.Flexivel });
-			string arquivo = Path.Combine(dados, "horarios.txt");
+			string arquivo = Path.Combine(ambiente.Dados, "horarios.txt");
 
 			Assert.Equal(2, new ExportacaoReflection(exp.Campos, tipo, tipoBiz).Exporta(arquivo, exp.LeiautePadrao, a));
 			ResultadoImportacao resultado = new RadarImportacaoReflection(imp.Campos, tipo, tipoBiz).Importa(arquivo, imp.LeiautePadrao, b);
@@ -140,7 +134,7 @@ namespace Radar.Tests.Importacao
 		{
 			Grava(b, 5, "Existente");
 			FuncaoImportacao.SalvaLeiaute(b, "HorarioImp", new Leiaute { Nome = "Turno", Delimitador = TipoDelimitador.BarraVertical, Campos = new[] { 1, 2, 9, 10 } });
-			string arquivo = Path.Combine(dados, "horarios.txt");
+			string arquivo = Path.Combine(ambiente.Dados, "horarios.txt");
 			File.WriteAllLines(arquivo, new[] { "1|Manhã|08:00|12:00", "2|Tarde|13:00|1x:00", "", "3|Noite|22:00|05:00", "4|Curta", "5|Repetido|08:00|09:00" });
 
 			ResultadoImportacao resultado = new RadarImportacaoReflection(imp.Campos, tipo, tipoBiz)
@@ -163,7 +157,7 @@ namespace Radar.Tests.Importacao
 			h.TipoDiaBaseApuracao = TipoDiaTeste.Entrada;
 			new HorarioTesteBiz(a).Grava(ref h);
 			Leiaute leiaute = new Leiaute { Campos = new[] { 1, 6 } };
-			string arquivo = Path.Combine(dados, "horarios.txt");
+			string arquivo = Path.Combine(ambiente.Dados, "horarios.txt");
 
 			new ExportacaoHorarioTeste(exp.Campos, tipo, tipoBiz).Exporta(arquivo, leiaute, a);
 			Assert.Equal(new[] { "3;E" }, File.ReadAllLines(arquivo));
