@@ -876,11 +876,6 @@ namespace DFAfast
 			return texto.Length == 0 ? DateTime.MinValue : DateTime.Parse(texto, cultura);
 		}
 
-		private static string TextoData(DateTime data)
-		{
-			return data == DateTime.MinValue ? "" : data.ToString("dd/MM/yyyy");
-		}
-
 		#endregion
 
 		private void OnEmpresaInicializada(object sender, EmpresaEventArgs e)
@@ -904,15 +899,15 @@ namespace DFAfast
 			foreach (Situacao situacao in this.situacaoComboBox.Items)
 				if (situacao.Id == afastamento.IdSituacao)
 					this.situacaoComboBox.SelectedItem = situacao;
-			this.inicioTextBox.Text = TextoData(afastamento.Inicio);
-			this.terminoTextBox.Text = TextoData(afastamento.Termino);
-			this.retornoTextBox.Text = TextoData(afastamento.Retorno);
+			this.inicioTextBox.Text = WK.StringHelper.FormatDateTimeToString(afastamento.Inicio);
+			this.terminoTextBox.Text = WK.StringHelper.FormatDateTimeToString(afastamento.Termino);
+			this.retornoTextBox.Text = WK.StringHelper.FormatDateTimeToString(afastamento.Retorno);
 
 			// CAT gravada com o afastamento
 			CAT cat = this.Editor.EmInclusao ? null : this.Editor.AfastamentoBiz.LeCAT(afastamento);
 			this.numeroCatTextBox.Text = cat != null ? cat.Numero : "";
-			this.dataAcidenteTextBox.Text = cat != null ? TextoData(cat.DataAcidente) : "";
-			this.dataEmissaoTextBox.Text = cat != null ? TextoData(cat.DataEmissao) : "";
+			this.dataAcidenteTextBox.Text = cat != null ? WK.StringHelper.FormatDateTimeToString(cat.DataAcidente) : "";
+			this.dataEmissaoTextBox.Text = cat != null ? WK.StringHelper.FormatDateTimeToString(cat.DataEmissao) : "";
 
 			if (this.Editor.EmInclusao)
 			{
@@ -1049,11 +1044,11 @@ namespace DFAfast
 					e.Style.Text = situacao.Descricao;
 			}
 			else if (e.Column == this.inicioGridColumn)
-				e.Style.Text = TextoData(afastamento.Inicio);
+				e.Style.Text = WK.StringHelper.FormatDateTimeToString(afastamento.Inicio);
 			else if (e.Column == this.terminoGridColumn)
-				e.Style.Text = TextoData(afastamento.Termino);
+				e.Style.Text = WK.StringHelper.FormatDateTimeToString(afastamento.Termino);
 			else if (e.Column == this.retornoGridColumn)
-				e.Style.Text = TextoData(afastamento.Retorno);
+				e.Style.Text = WK.StringHelper.FormatDateTimeToString(afastamento.Retorno);
 			else if (e.Column == this.catGridColumn)
 				e.Style.Text = this.Editor.AfastamentoBiz.LeCAT(afastamento) != null ? "Sim" : "";
 		}
