@@ -10,8 +10,6 @@ namespace WK.Radar.Biz
 	/// </summary>
 	public class AnotacaoCTPSBiz : BaseBiz
 	{
-		public AnotacaoCTPSBiz() {}
-
 		public AnotacaoCTPSBiz(Empresa empresa) : base(empresa) {}
 
 		/// <summary>Todas as anotações do funcionário.</summary>

@@ -26,11 +26,5 @@ namespace WK.Radar.Biz
 		{
 			return LeTodos<Filial>().Find(delegate(Filial f) { return f.Id == id; });
 		}
-
-		/// <summary>Grava a filial: com Id 0 recebe o próximo código livre.</summary>
-		public void Grava(ref Filial filial)
-		{
-			GravaObjeto(ref filial);
-		}
 	}
 }

@@ -8,8 +8,6 @@ namespace WK.Radar.Biz
 	/// </summary>
 	public class HistoricoBiz : BaseBiz
 	{
-		public HistoricoBiz() {}
-
 		public HistoricoBiz(Empresa empresa) : base(empresa) {}
 
 		/// <summary>Histórico do Id, ou null.</summary>

@@ -1,5 +1,4 @@
 using System;
-using WK.Radar.Objetos;
 
 namespace WK.Radar.Biz
 {
@@ -8,10 +7,6 @@ namespace WK.Radar.Biz
 	/// </summary>
 	public class TabelaBiz : BaseBiz
 	{
-		public TabelaBiz() {}
-
-		public TabelaBiz(Empresa empresa) : base(empresa) {}
-
 		/// <summary>Todos os registros gravados da tabela (nenhum sem empresa aberta).</summary>
 		public T[] Busca<T>()
 		{
