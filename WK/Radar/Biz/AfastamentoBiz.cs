@@ -36,15 +36,16 @@ namespace WK.Radar.Biz
 		/// <summary>Grava o afastamento; um novo recebe o Id e o próximo código dos afastamentos do funcionário.</summary>
 		public void Grava(ref Afastamento afastamento)
 		{
+			List<Afastamento> afastamentos = LeTodos<Afastamento>();
 			if (afastamento.Codigo == 0)
 			{
 				uint codigo = 0;
-				foreach (Afastamento a in LeTodos<Afastamento>())
+				foreach (Afastamento a in afastamentos)
 					if (a.IdFuncionario == afastamento.IdFuncionario && a.Codigo > codigo)
 						codigo = a.Codigo;
 				afastamento.Codigo = codigo + 1;
 			}
-			GravaObjeto(ref afastamento);
+			GravaObjeto(afastamentos, ref afastamento);
 		}
 
 		/// <summary>Grava o afastamento e a sua CAT (que substitui a CAT gravada antes para ele).</summary>

@@ -90,7 +90,12 @@ namespace WK.Radar.Biz
 		/// </summary>
 		protected void GravaObjeto<T>(ref T obj)
 		{
-			List<T> lista = LeTodos<T>();
+			GravaObjeto(LeTodos<T>(), ref obj);
+		}
+
+		/// <summary>Grava o objeto como GravaObjeto(ref obj), sobre a lista que o chamador já leu de LeTodos (ela fica com o objeto).</summary>
+		protected void GravaObjeto<T>(List<T> lista, ref T obj)
+		{
 			int id = GetId(obj);
 			if (id == 0)
 			{

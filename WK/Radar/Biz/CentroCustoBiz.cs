@@ -55,7 +55,7 @@ namespace WK.Radar.Biz
 				if (pai.Length > 0 && !centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == pai; }))
 					throw new WKBizException("Esta classificação não possui um nível superior válido");
 			}
-			GravaObjeto(ref centroCusto);
+			GravaObjeto(centros, ref centroCusto);
 		}
 
 		/// <summary>Máscara e forma de acesso ao código dos centros de custos na empresa.</summary>

@@ -66,7 +66,7 @@ namespace WK.Radar.Biz
 				if (pai.Length > 0 && !deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.Classificacao == pai; }))
 					throw new WKBizException("Esta classificação não possui um nível superior válido");
 			}
-			GravaObjeto(ref departamento);
+			GravaObjeto(deptos, ref departamento);
 		}
 
 		/// <summary>

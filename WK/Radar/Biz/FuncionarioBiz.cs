@@ -40,9 +40,10 @@ namespace WK.Radar.Biz
 		public void Grava(ref Funcionario funcionario)
 		{
 			Funcionario func = funcionario;
-			if (LeTodos<Funcionario>().Exists(delegate(Funcionario f) { return f.Id != func.Id && f.Codigo == func.Codigo; }))
+			List<Funcionario> funcionarios = LeTodos<Funcionario>();
+			if (funcionarios.Exists(delegate(Funcionario f) { return f.Id != func.Id && f.Codigo == func.Codigo; }))
 				throw new WKBizException("Já existe um " + Funcionario.DescricaoTela + " com o código " + func.Codigo + ".");
-			GravaObjeto(ref funcionario);
+			GravaObjeto(funcionarios, ref funcionario);
 		}
 	}
 }

@@ -25,8 +25,7 @@ namespace WK.Radar.Biz
 				sistema.Codigo = (ushort)tipo;
 				sistema.Descricao = EnumHelper.GetDescricao(tipo);
 				sistema.TipoHorarioSistema = tipo;
-				GravaObjeto(ref sistema);
-				horarios.Add(sistema);
+				GravaObjeto(horarios, ref sistema);
 			}
 			horarios.Sort(delegate(Horario a, Horario b) { return a.Codigo.CompareTo(b.Codigo); });
 			return horarios;
