@@ -112,6 +112,16 @@ namespace WK.Radar.Biz
 			GravaTodos(lista);
 		}
 
+		/// <summary>Menor código livre a partir de 1 entre os códigos dos objetos (codigo dá o de cada um).</summary>
+		protected static ushort MenorCodigoLivre<T>(List<T> lista, Converter<T, int> codigo)
+		{
+			List<int> usados = lista.ConvertAll(codigo);
+			ushort livre = 1;
+			while (usados.Contains(livre))
+				livre++;
+			return livre;
+		}
+
 		protected void ExcluiObjeto<T>(T obj)
 		{
 			List<T> lista = LeTodos<T>();

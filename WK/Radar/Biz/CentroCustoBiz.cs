@@ -34,11 +34,7 @@ namespace WK.Radar.Biz
 		/// <summary>Menor código livre a partir de 1.</summary>
 		public ushort PegaProximoCodigo()
 		{
-			List<CentroCusto> centros = LeTodos<CentroCusto>();
-			ushort codigo = 1;
-			while (centros.Exists(delegate(CentroCusto c) { return c.Codigo == codigo; }))
-				codigo++;
-			return codigo;
+			return MenorCodigoLivre(LeTodos<CentroCusto>(), delegate(CentroCusto c) { return c.Codigo; });
 		}
 
 		public void Grava(ref CentroCusto centroCusto)

@@ -45,11 +45,7 @@ namespace WK.Radar.Biz
 		/// <summary>Menor código numérico livre a partir de 1.</summary>
 		public ushort PegaProximoCodigo()
 		{
-			List<Departamento> deptos = LeTodos<Departamento>();
-			ushort codigo = 1;
-			while (deptos.Exists(delegate(Departamento d) { ushort c; return ushort.TryParse(d.CodigoUtilizado.Trim(), out c) && c == codigo; }))
-				codigo++;
-			return codigo;
+			return MenorCodigoLivre(LeTodos<Departamento>(), delegate(Departamento d) { ushort c; return ushort.TryParse(d.CodigoUtilizado.Trim(), out c) ? c : -1; });
 		}
 
 		public void Grava(ref Departamento departamento)

@@ -38,11 +38,7 @@ namespace WK.Radar.Biz
 		/// <summary>Menor código livre a partir de 1.</summary>
 		public ushort SugereCodigo()
 		{
-			List<Escala> escalas = LeEscalas();
-			ushort codigo = 1;
-			while (escalas.Exists(delegate(Escala e) { return e.CodEscala == codigo; }))
-				codigo++;
-			return codigo;
+			return MenorCodigoLivre(LeTodos<Escala>(), delegate(Escala e) { return e.CodEscala; });
 		}
 
 		/// <summary>Grava a escala (a nova recebe o Id); o código não pode ser o de outra escala.</summary>

@@ -62,11 +62,7 @@ namespace WK.Radar.Biz
 		/// <summary>Menor código livre a partir de 1.</summary>
 		public ushort SugereCodigo()
 		{
-			List<Horario> horarios = LeHorarios();
-			ushort codigo = 1;
-			while (horarios.Exists(delegate(Horario h) { return h.Codigo == codigo; }))
-				codigo++;
-			return codigo;
+			return MenorCodigoLivre(LeHorarios(), delegate(Horario h) { return h.Codigo; });
 		}
 
 		public void Grava(ref Horario horario)
