@@ -46,5 +46,20 @@ namespace WK
 			int indice = classificacao.LastIndexOf('.');
 			return indice < 0 ? string.Empty : classificacao.Substring(0, indice);
 		}
+
+		/// <summary>
+		/// Confere a classificação de um registro a gravar (a vazia não se confere): não pode ser a de outro registro,
+		/// e a do nível superior tem de ser a de outro registro; existeEmOutro diz se uma classificação é a de outro registro.
+		/// </summary>
+		internal static void ConfereClassificacao(string classificacao, Predicate<string> existeEmOutro)
+		{
+			if (classificacao.Length == 0)
+				return;
+			if (existeEmOutro(classificacao))
+				throw new WKBizException("Esta classificação já existe");
+			string pai = GetClassificacaoPai(classificacao);
+			if (pai.Length > 0 && !existeEmOutro(pai))
+				throw new WKBizException("Esta classificação não possui um nível superior válido");
+		}
 	}
 }

@@ -43,14 +43,10 @@ namespace WK.Radar.Biz
 			List<CentroCusto> centros = LeTodos<CentroCusto>();
 			if (centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Codigo == centro.Codigo; }))
 				throw new WKBizException("Já existe um centro de custos com o código " + centro.Codigo + ".");
-			if (centro.Classificacao.Length > 0)
+			ClassificacaoHelper.ConfereClassificacao(centro.Classificacao, delegate(string classificacao)
 			{
-				if (centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == centro.Classificacao; }))
-					throw new WKBizException("Esta classificação já existe");
-				string pai = ClassificacaoHelper.GetClassificacaoPai(centro.Classificacao);
-				if (pai.Length > 0 && !centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == pai; }))
-					throw new WKBizException("Esta classificação não possui um nível superior válido");
-			}
+				return centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == classificacao; });
+			});
 			GravaObjeto(centros, ref centroCusto);
 		}
 

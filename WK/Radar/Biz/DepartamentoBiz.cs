@@ -54,14 +54,10 @@ namespace WK.Radar.Biz
 			List<Departamento> deptos = LeTodos<Departamento>();
 			if (deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.CodigoUtilizado == depto.CodigoUtilizado; }))
 				throw new WKBizException("Esse código já existe");
-			if (depto.Classificacao.Length > 0)
+			ClassificacaoHelper.ConfereClassificacao(depto.Classificacao, delegate(string classificacao)
 			{
-				if (deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.Classificacao == depto.Classificacao; }))
-					throw new WKBizException("Esta classificação já existe");
-				string pai = ClassificacaoHelper.GetClassificacaoPai(depto.Classificacao);
-				if (pai.Length > 0 && !deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.Classificacao == pai; }))
-					throw new WKBizException("Esta classificação não possui um nível superior válido");
-			}
+				return deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.Classificacao == classificacao; });
+			});
 			GravaObjeto(deptos, ref departamento);
 		}
 
