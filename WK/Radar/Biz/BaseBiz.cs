@@ -90,7 +90,12 @@ namespace WK.Radar.Biz
 		/// </summary>
 		protected void GravaObjeto<T>(ref T obj)
 		{
-			List<T> lista = LeTodos<T>();
+			GravaObjeto(LeTodos<T>(), ref obj);
+		}
+
+		/// <summary>Grava o objeto como GravaObjeto(ref obj), sobre a lista que o chamador já leu de LeTodos (ela fica com o objeto).</summary>
+		protected void GravaObjeto<T>(List<T> lista, ref T obj)
+		{
 			int id = GetId(obj);
 			if (id == 0)
 			{
@@ -105,6 +110,16 @@ namespace WK.Radar.Biz
 				if (indice == -1) lista.Add(obj); else lista[indice] = obj;
 			}
 			GravaTodos(lista);
+		}
+
+		/// <summary>Menor código livre a partir de 1 entre os códigos dos objetos (codigo dá o de cada um).</summary>
+		protected static ushort MenorCodigoLivre<T>(List<T> lista, Converter<T, int> codigo)
+		{
+			List<int> usados = lista.ConvertAll(codigo);
+			ushort livre = 1;
+			while (usados.Contains(livre))
+				livre++;
+			return livre;
 		}
 
 		protected void ExcluiObjeto<T>(T obj)

@@ -34,11 +34,7 @@ namespace WK.Radar.Biz
 		/// <summary>Menor código livre a partir de 1.</summary>
 		public ushort PegaProximoCodigo()
 		{
-			List<CentroCusto> centros = LeTodos<CentroCusto>();
-			ushort codigo = 1;
-			while (centros.Exists(delegate(CentroCusto c) { return c.Codigo == codigo; }))
-				codigo++;
-			return codigo;
+			return MenorCodigoLivre(LeTodos<CentroCusto>(), delegate(CentroCusto c) { return c.Codigo; });
 		}
 
 		public void Grava(ref CentroCusto centroCusto)
@@ -47,15 +43,11 @@ namespace WK.Radar.Biz
 			List<CentroCusto> centros = LeTodos<CentroCusto>();
 			if (centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Codigo == centro.Codigo; }))
 				throw new WKBizException("Já existe um centro de custos com o código " + centro.Codigo + ".");
-			if (centro.Classificacao.Length > 0)
+			ClassificacaoHelper.ConfereClassificacao(centro.Classificacao, delegate(string classificacao)
 			{
-				if (centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == centro.Classificacao; }))
-					throw new WKBizException("Esta classificação já existe");
-				string pai = ClassificacaoHelper.GetClassificacaoPai(centro.Classificacao);
-				if (pai.Length > 0 && !centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == pai; }))
-					throw new WKBizException("Esta classificação não possui um nível superior válido");
-			}
-			GravaObjeto(ref centroCusto);
+				return centros.Exists(delegate(CentroCusto c) { return c.Id != centro.Id && c.Classificacao == classificacao; });
+			});
+			GravaObjeto(centros, ref centroCusto);
 		}
 
 		/// <summary>Máscara e forma de acesso ao código dos centros de custos na empresa.</summary>

@@ -45,11 +45,7 @@ namespace WK.Radar.Biz
 		/// <summary>Menor código numérico livre a partir de 1.</summary>
 		public ushort PegaProximoCodigo()
 		{
-			List<Departamento> deptos = LeTodos<Departamento>();
-			ushort codigo = 1;
-			while (deptos.Exists(delegate(Departamento d) { ushort c; return ushort.TryParse(d.CodigoUtilizado.Trim(), out c) && c == codigo; }))
-				codigo++;
-			return codigo;
+			return MenorCodigoLivre(LeTodos<Departamento>(), delegate(Departamento d) { ushort c; return ushort.TryParse(d.CodigoUtilizado.Trim(), out c) ? c : -1; });
 		}
 
 		public void Grava(ref Departamento departamento)
@@ -58,15 +54,11 @@ namespace WK.Radar.Biz
 			List<Departamento> deptos = LeTodos<Departamento>();
 			if (deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.CodigoUtilizado == depto.CodigoUtilizado; }))
 				throw new WKBizException("Esse código já existe");
-			if (depto.Classificacao.Length > 0)
+			ClassificacaoHelper.ConfereClassificacao(depto.Classificacao, delegate(string classificacao)
 			{
-				if (deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.Classificacao == depto.Classificacao; }))
-					throw new WKBizException("Esta classificação já existe");
-				string pai = ClassificacaoHelper.GetClassificacaoPai(depto.Classificacao);
-				if (pai.Length > 0 && !deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.Classificacao == pai; }))
-					throw new WKBizException("Esta classificação não possui um nível superior válido");
-			}
-			GravaObjeto(ref departamento);
+				return deptos.Exists(delegate(Departamento d) { return d.Id != depto.Id && d.Classificacao == classificacao; });
+			});
+			GravaObjeto(deptos, ref departamento);
 		}
 
 		/// <summary>

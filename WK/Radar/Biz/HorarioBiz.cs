@@ -25,8 +25,7 @@ namespace WK.Radar.Biz
 				sistema.Codigo = (ushort)tipo;
 				sistema.Descricao = EnumHelper.GetDescricao(tipo);
 				sistema.TipoHorarioSistema = tipo;
-				GravaObjeto(ref sistema);
-				horarios.Add(sistema);
+				GravaObjeto(horarios, ref sistema);
 			}
 			horarios.Sort(delegate(Horario a, Horario b) { return a.Codigo.CompareTo(b.Codigo); });
 			return horarios;
@@ -63,11 +62,7 @@ namespace WK.Radar.Biz
 		/// <summary>Menor código livre a partir de 1.</summary>
 		public ushort SugereCodigo()
 		{
-			List<Horario> horarios = LeHorarios();
-			ushort codigo = 1;
-			while (horarios.Exists(delegate(Horario h) { return h.Codigo == codigo; }))
-				codigo++;
-			return codigo;
+			return MenorCodigoLivre(LeHorarios(), delegate(Horario h) { return h.Codigo; });
 		}
 
 		public void Grava(ref Horario horario)
