@@ -72,10 +72,7 @@ namespace DFEscala
 					item.Codigo = horario.Codigo;
 					item.Descricao = horario.Descricao;
 					item.Horario = TextoTurnos(horario);
-					if (posicao.TipoHorarioSistema == TipoHorarioSistema.Dsr || posicao.TipoHorarioSistema == TipoHorarioSistema.DsrCombinadoExtraFixo)
-						item.Horas = posicao.Horas;
-					else
-						item.Horas = horario.GetHoras();
+					item.Horas = posicao.EhDSR() ? posicao.Horas : horario.GetHoras();
 				}
 				itens.Add(item);
 			}

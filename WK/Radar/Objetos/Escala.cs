@@ -38,6 +38,12 @@ namespace WK.Radar.Objetos
 				get { return horas; }
 				set { horas = value; }
 			}
+
+			/// <summary>Posição de DSR: as horas do dia são as da posição, não as do horário.</summary>
+			public bool EhDSR()
+			{
+				return tipoHorarioSistema == TipoHorarioSistema.Dsr || tipoHorarioSistema == TipoHorarioSistema.DsrCombinadoExtraFixo;
+			}
 		}
 
 		private ushort id;

@@ -115,11 +115,6 @@ namespace WK.Radar.Windows
 				coluna.Coluna.ReadOnly = coluna != horasColumn;
 		}
 
-		private static bool EhDSR(Escala.HorarioEscala horarioEscala)
-		{
-			return horarioEscala.TipoHorarioSistema == TipoHorarioSistema.Dsr || horarioEscala.TipoHorarioSistema == TipoHorarioSistema.DsrCombinadoExtraFixo;
-		}
-
 		private void OnLoadCellStyle(object sender, LoadCellStyleEventArgs e)
 		{
 			Escala.HorarioEscala horarioEscala = (Escala.HorarioEscala)e.DataSource;
@@ -134,7 +129,7 @@ namespace WK.Radar.Windows
 			else if (e.Column == descricaoColumn)
 				e.Style.Text = horario == null ? "(vazia)" : horario.Descricao;
 			else if (e.Column == horasColumn)
-				e.Style.Text = EhDSR(horarioEscala) ? horarioEscala.Horas.ToString() : (horario == null ? "" : horario.GetHoras().ToString());
+				e.Style.Text = horarioEscala.EhDSR() ? horarioEscala.Horas.ToString() : (horario == null ? "" : horario.GetHoras().ToString());
 		}
 
 		private void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
