@@ -26,7 +26,7 @@ namespace WK.Windows.Forms
 					minutos = 0;
 				return new Hora(horas, minutos);
 			}
-			set { Text = string.Format("{0:00}:{1:00}", value.Horas, value.Minutos); }
+			set { Text = value.HorasMinutos; }
 		}
 	}
 }
