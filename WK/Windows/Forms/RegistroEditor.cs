@@ -158,7 +158,7 @@ namespace WK.Windows.Forms
 		{
 			object novo = Activator.CreateInstance(RegistroType);
 			selecionados.Clear();
-			selecionados.Add(new Registro(novo, Copia(novo)));
+			selecionados.Add(new Registro(novo));
 			emInclusao = true;
 			Dispara(MostraRegistros);
 		}
@@ -168,12 +168,10 @@ namespace WK.Windows.Forms
 		/// </summary>
 		public void EditaRegistros(object[] itens, bool mostra)
 		{
-			selecionados.Clear();
+			RegistroCollection registros = new RegistroCollection();
 			foreach (object item in itens)
-				selecionados.Add(new Registro(item, Copia(item)));
-			emInclusao = false;
-			if (mostra)
-				Dispara(MostraRegistros);
+				registros.Add(new Registro(item));
+			EditaRegistros(registros, mostra);
 		}
 
 		/// <summary>Entra em alteração com o objeto dado e mostra-o.</summary>
