@@ -202,15 +202,19 @@ namespace WK.Windows.Forms
 				if (itens != null)
 					foreach (object item in itens)
 					{
+						object[] valores = new object[columns.Count];
 						string[] textos = new string[columns.Count];
 						for (int i = 0; i < columns.Count; i++)
-							textos[i] = TextoCelula(item, columns[i]);
+						{
+							if (columns[i].MappingName != null && columns[i].MappingName.Length > 0)
+								valores[i] = ValorMapeado(item, columns[i]);
+							textos[i] = TextoCelula(item, columns[i], valores[i]);
+						}
 						DataGridViewRow linha = grid.Rows[grid.Rows.Add(textos)];
 						linha.Tag = item;
 						// o valor da propriedade, para ordenar
 						for (int i = 0; i < columns.Count; i++)
-							if (columns[i].MappingName != null && columns[i].MappingName.Length > 0)
-								linha.Cells[i].Tag = ValorMapeado(item, columns[i]);
+							linha.Cells[i].Tag = valores[i];
 					}
 				grid.ReaplicaOrdenacao();
 				grid.ClearSelection();
@@ -304,21 +308,18 @@ namespace WK.Windows.Forms
 			}
 		}
 
-		private string TextoCelula(object item, WKGridColumn coluna)
+		/// <summary>Texto da célula: o valor da coluna (null sem propriedade) formatado, e o que LoadCellStyle fizer dele.</summary>
+		private string TextoCelula(object item, WKGridColumn coluna, object valor)
 		{
 			GridStyleInfo estilo = new GridStyleInfo();
-			if (coluna.MappingName != null && coluna.MappingName.Length > 0)
-			{
-				object valor = ValorMapeado(item, coluna);
-				if (valor is Enum)
-					estilo.Text = EnumHelper.GetDescricao(valor);
-				else if (valor is DateTime)
-					estilo.Text = StringHelper.FormatDateTimeToString((DateTime)valor);
-				else if (valor is decimal)
-					estilo.Text = Conversao.ParaString((decimal)valor, 2);
-				else if (valor != null)
-					estilo.Text = valor.ToString();
-			}
+			if (valor is Enum)
+				estilo.Text = EnumHelper.GetDescricao(valor);
+			else if (valor is DateTime)
+				estilo.Text = StringHelper.FormatDateTimeToString((DateTime)valor);
+			else if (valor is decimal)
+				estilo.Text = Conversao.ParaString((decimal)valor, 2);
+			else if (valor != null)
+				estilo.Text = valor.ToString();
 			if (LoadCellStyle != null)
 				LoadCellStyle(this, new LoadCellStyleEventArgs(item, coluna, estilo));
 			return estilo.Text;
