@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
+using WK.Importacao;
 using WK.Radar.Windows;
 
 namespace WK.Windows.Forms
@@ -63,10 +64,7 @@ namespace WK.Windows.Forms
 			foreach (DictionaryEntry ligacao in propriedades)
 				ligacoes.Add(ligacao);
 			foreach (DictionaryEntry ligacao in ligacoes)
-			{
-				object dono = Dono(obj, (string)ligacao.Value);
-				MostraValor((Control)ligacao.Key, dono == null ? null : Propriedade(dono, (string)ligacao.Value).GetValue(dono, null));
-			}
+				MostraValor((Control)ligacao.Key, ReflexaoCampo.GetValor(obj, (string)ligacao.Value));
 		}
 
 		public void Recupera(RegistroCollection registros)

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Grid;
+using WK.Importacao;
 
 namespace WK.Windows.Forms
 {
@@ -207,7 +208,7 @@ namespace WK.Windows.Forms
 						for (int i = 0; i < columns.Count; i++)
 						{
 							if (columns[i].MappingName != null && columns[i].MappingName.Length > 0)
-								valores[i] = ValorMapeado(item, columns[i]);
+								valores[i] = ReflexaoCampo.GetValor(item, columns[i].MappingName);
 							textos[i] = TextoCelula(item, columns[i], valores[i]);
 						}
 						DataGridViewRow linha = grid.Rows[grid.Rows.Add(textos)];
@@ -323,15 +324,6 @@ namespace WK.Windows.Forms
 			if (LoadCellStyle != null)
 				LoadCellStyle(this, new LoadCellStyleEventArgs(item, coluna, estilo));
 			return estilo.Text;
-		}
-
-		private static object ValorMapeado(object item, WKGridColumn coluna)
-		{
-			object valor = item;
-			foreach (string nome in coluna.MappingName.Split('.'))
-				if (valor != null)
-					valor = valor.GetType().GetProperty(nome).GetValue(valor, null);
-			return valor;
 		}
 
 		private void OnSelectionChanged(object sender, EventArgs e)
