@@ -41,10 +41,10 @@ namespace WK
 			return valor.ToString("N" + casas, CultureInfo.GetCultureInfo("pt-BR"));
 		}
 
-		/// <summary>Data em "dd/MM/yyyy"; a data zerada (DateTime.MinValue) dá texto vazio.</summary>
+		/// <summary>Data em "dd/MM/yyyy"; a data zerada (DateTime.MinValue) dá texto vazio (StringHelper.FormatDateTimeToString).</summary>
 		public static string ParaString(DateTime data)
 		{
-			return DateTimeHelper.EhDataZerada(data) ? string.Empty : data.ToString("dd/MM/yyyy");
+			return StringHelper.FormatDateTimeToString(data);
 		}
 
 		/// <summary>Horas em número decimal (8:30 = 8,5).</summary>

@@ -20,10 +20,10 @@ namespace WK
 			return char.ToUpper(texto[0], cultura) + texto.Substring(1);
 		}
 
-		/// <summary>Data em "dd/mm/aaaa"; vazio para a data não informada (DateTime.MinValue).</summary>
+		/// <summary>Data em "dd/mm/aaaa"; vazio para a data não informada (DateTimeHelper.EhDataZerada).</summary>
 		public static string FormatDateTimeToString(DateTime data)
 		{
-			return data == DateTime.MinValue ? "" : data.ToString("dd/MM/yyyy", cultura);
+			return DateTimeHelper.EhDataZerada(data) ? "" : data.ToString("dd/MM/yyyy", cultura);
 		}
 
 		/// <summary>Número com vírgula decimal e sem os zeros à direita ("30", "1,5").</summary>
