@@ -53,7 +53,7 @@ namespace WK.Radar.Windows
 
 		public DialogResult MessageBox(string mensagem)
 		{
-			return System.Windows.Forms.MessageBox.Show(this, mensagem, WinApp.Current.Nome, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			return MessageBox(mensagem, MessageBoxIcon.Information, MessageBoxButtons.OK);
 		}
 
 		public DialogResult MessageBox(string mensagem, MessageBoxIcon icone, MessageBoxButtons botoes)
