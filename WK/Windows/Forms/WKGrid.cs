@@ -268,8 +268,9 @@ namespace WK.Windows.Forms
 					larguras[i] = Math.Max(larguras[i], Convert.ToString(linha.Cells[((WKGridColumn)visiveis[i]).Coluna.Index].Value).Length);
 			}
 			ArrayList linhas = new ArrayList();
-			linhas.Add(Linha(visiveis, larguras, null));
-			linhas.Add(new string('-', Linha(visiveis, larguras, null).Length));
+			string titulos = Linha(visiveis, larguras, null);
+			linhas.Add(titulos);
+			linhas.Add(new string('-', titulos.Length));
 			foreach (DataGridViewRow linha in grid.Rows)
 				linhas.Add(Linha(visiveis, larguras, linha));
 			return (string[])linhas.ToArray(typeof(string));
