@@ -21,6 +21,7 @@ namespace WK.Radar.Windows
 		private Modulo modulo;
 		private Control controle;
 		private FuncaoImportacao definicao;
+		private List<Leiaute> leiautes;	// os gravados na empresa, na ordem da lista (depois do padrão)
 
 		private Label arquivoLabel;
 		private TextBox arquivoTextBox;
@@ -227,11 +228,11 @@ namespace WK.Radar.Windows
 
 		private void CarregaLeiautes(string selecionado)
 		{
+			leiautes = RadarInstance.TemEmpresaAberta ? FuncaoImportacao.GetLeiautes(RadarInstance.EmpresaAtual, funcao) : new List<Leiaute>();
 			leiauteComboBox.Items.Clear();
 			leiauteComboBox.Items.Add(LeiautePadrao);
-			if (RadarInstance.TemEmpresaAberta)
-				foreach (Leiaute leiaute in FuncaoImportacao.GetLeiautes(RadarInstance.EmpresaAtual, funcao))
-					leiauteComboBox.Items.Add(leiaute.Nome);
+			foreach (Leiaute leiaute in leiautes)
+				leiauteComboBox.Items.Add(leiaute.Nome);
 			int indice = selecionado == null ? -1 : leiauteComboBox.FindStringExact(selecionado);
 			leiauteComboBox.SelectedIndex = Math.Max(indice, 0);
 		}
@@ -243,7 +244,7 @@ namespace WK.Radar.Windows
 			if (leiauteComboBox.SelectedIndex == 0)
 				MostraLeiaute(definicao.LeiautePadrao);
 			else
-				MostraLeiaute(FuncaoImportacao.CarregaLeiaute(RadarInstance.EmpresaAtual, funcao, (string)leiauteComboBox.SelectedItem));
+				MostraLeiaute(leiautes[leiauteComboBox.SelectedIndex - 1]);
 		}
 
 		private void MostraLeiaute(Leiaute leiaute)
