@@ -7,10 +7,10 @@ namespace WK.Importacao
 	/// <summary>Separador dos campos numa linha do arquivo.</summary>
 	public enum TipoDelimitador
 	{
-		PontoEVirgula,
-		Virgula,
-		Tabulacao,
-		BarraVertical
+		[EnumDescricao("; (ponto e vírgula)")] PontoEVirgula,
+		[EnumDescricao(", (vírgula)")] Virgula,
+		[EnumDescricao("Tabulação")] Tabulacao,
+		[EnumDescricao("| (barra vertical)")] BarraVertical
 	}
 
 	/// <summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using WK.Importacao;
 using WK.Radar.Importacao;
 using WK.Radar.Objetos;
+using WK.Windows.Forms;
 
 namespace WK.Radar.Windows
 {
@@ -30,7 +31,7 @@ namespace WK.Radar.Windows
 		private ComboBox leiauteComboBox;
 		private Button salvarLeiauteButton;
 		private Label delimitadorLabel;
-		private ComboBox delimitadorComboBox;
+		private EnumComboBox delimitadorComboBox;
 		private Label disponiveisLabel;
 		private ListBox disponiveisListBox;
 		private Label selecionadosLabel;
@@ -84,7 +85,7 @@ namespace WK.Radar.Windows
 			this.leiauteComboBox = new ComboBox();
 			this.salvarLeiauteButton = new Button();
 			this.delimitadorLabel = new Label();
-			this.delimitadorComboBox = new ComboBox();
+			this.delimitadorComboBox = new EnumComboBox(typeof(TipoDelimitador));
 			this.disponiveisLabel = new Label();
 			this.disponiveisListBox = new ListBox();
 			this.selecionadosLabel = new Label();
@@ -121,7 +122,6 @@ namespace WK.Radar.Windows
 			this.delimitadorLabel.SetBounds(12, 79, 76, 20);
 			this.delimitadorComboBox.Name = "delimitadorComboBox";
 			this.delimitadorComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.delimitadorComboBox.Items.AddRange(new object[] { "; (ponto e vírgula)", ", (vírgula)", "Tabulação", "| (barra vertical)" });
 			this.delimitadorComboBox.SetBounds(92, 76, 236, 21);
 
 			this.disponiveisLabel.Text = "Campos disponíveis:";
@@ -260,14 +260,14 @@ namespace WK.Radar.Windows
 			foreach (CampoDisponivelReflection campo in definicao.Campos)
 				if (!selecionadosListBox.Items.Contains(campo))
 					disponiveisListBox.Items.Add(campo);
-			delimitadorComboBox.SelectedIndex = (int)leiaute.Delimitador;
+			delimitadorComboBox.SelectedEnumValue = leiaute.Delimitador;
 		}
 
 		private Leiaute GetLeiaute()
 		{
 			Leiaute leiaute = new Leiaute();
 			leiaute.Nome = leiauteComboBox.Text.Trim();
-			leiaute.Delimitador = (TipoDelimitador)delimitadorComboBox.SelectedIndex;
+			leiaute.Delimitador = (TipoDelimitador)delimitadorComboBox.SelectedEnumValue;
 			List<int> campos = new List<int>();
 			foreach (CampoDisponivelReflection campo in selecionadosListBox.Items)
 				campos.Add(campo.Codigo);
