@@ -3,26 +3,19 @@ using WK.Radar.Objetos;
 
 namespace WK.Radar
 {
-	/// <summary>Empresa aberta por RadarInterop.AbreEmpresa, com o módulo pedido.</summary>
+	/// <summary>Empresa aberta por RadarInterop.AbreEmpresa (o módulo pedido não muda nada).</summary>
 	public class AbreEmpresaResult
 	{
 		private Empresa empresa;
-		private Modulo modulo;
 
 		public AbreEmpresaResult(Empresa empresa, Modulo modulo)
 		{
 			this.empresa = empresa;
-			this.modulo = modulo;
 		}
 
 		public Empresa Empresa
 		{
 			get { return empresa; }
-		}
-
-		public Modulo Modulo
-		{
-			get { return modulo; }
 		}
 	}
 
