@@ -140,13 +140,11 @@ namespace WK.Importacao
 
 		#region Texto do arquivo
 
-		/// <summary>Texto de um valor no arquivo: Hora "hh:mm", bool "S"/"N", enum pelo nome, cor pelo nome ou #RRGGBB, data "dd/MM/yyyy".</summary>
+		/// <summary>Texto de um valor no arquivo: bool "S"/"N", cor pelo nome ou #RRGGBB, data "dd/MM/yyyy", números em pt-BR; os outros (Hora "hh:mm", enum pelo nome) pelo ToString.</summary>
 		public static string ParaTexto(object valor)
 		{
 			if (valor == null)
 				return string.Empty;
-			if (valor is Hora)
-				return ((Hora)valor).HorasMinutos;
 			if (valor is bool)
 				return (bool)valor ? "S" : "N";
 			if (valor is Color)
