@@ -3,12 +3,11 @@ using System;
 namespace WK.Radar.Relatorio
 {
 	/// <summary>
-	/// Coluna de um relatório: a propriedade do tipo das linhas que ela mostra e a largura em caracteres.
+	/// Coluna de um relatório: a propriedade do objeto de cada linha que ela mostra e a largura em caracteres.
 	/// Com QuebraTexto, um texto mais largo que a coluna continua nas linhas seguintes; sem, é cortado.
 	/// </summary>
 	public class InformacaoColunaRelatorio
 	{
-		private Type tipo;
 		private string propriedade;
 		private int tamanho;
 		private bool quebraTexto;
@@ -19,15 +18,9 @@ namespace WK.Radar.Relatorio
 
 		public InformacaoColunaRelatorio(Type tipo, string propriedade, int tamanho, bool quebraTexto)
 		{
-			this.tipo = tipo;
 			this.propriedade = propriedade;
 			this.tamanho = tamanho;
 			this.quebraTexto = quebraTexto;
-		}
-
-		public Type Tipo
-		{
-			get { return tipo; }
 		}
 
 		public string Propriedade

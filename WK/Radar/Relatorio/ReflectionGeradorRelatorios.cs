@@ -28,7 +28,7 @@ namespace WK.Radar.Relatorio
 		{
 			object[] valores = new object[colunas.Count];
 			for (int i = 0; i < colunas.Count; i++)
-				valores[i] = colunas[i].Tipo.GetProperty(colunas[i].Propriedade).GetValue(item, null);
+				valores[i] = ReflectionHelper.GetPropertyValue(item, colunas[i].Propriedade);
 			gerador.AdicionaLinha(valores);
 		}
 	}
