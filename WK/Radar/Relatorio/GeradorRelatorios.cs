@@ -32,7 +32,7 @@ namespace WK.Radar.Relatorio
 			this.arquivoSaida = arquivoSaida;
 		}
 
-		public void AdicionaColuna(ushort campo, InformacaoColunaRelatorio informacao)
+		public void AdicionaColuna(InformacaoColunaRelatorio informacao)
 		{
 			colunas.Add(informacao);
 		}

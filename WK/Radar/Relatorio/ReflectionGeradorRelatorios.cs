@@ -20,7 +20,7 @@ namespace WK.Radar.Relatorio
 		public void AdicionaColuna(ushort campo, InformacaoColunaRelatorio informacao)
 		{
 			colunas.Add(informacao);
-			gerador.AdicionaColuna(campo, informacao);
+			gerador.AdicionaColuna(informacao);
 		}
 
 		/// <summary>Uma linha do relatório com os valores das propriedades das colunas.</summary>
