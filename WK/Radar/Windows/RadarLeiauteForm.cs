@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using WK.Importacao;
 using WK.Radar.Importacao;
 using WK.Radar.Objetos;
+using WK.Windows.Forms;
 
 namespace WK.Radar.Windows
 {
@@ -21,6 +22,7 @@ namespace WK.Radar.Windows
 		private Modulo modulo;
 		private Control controle;
 		private FuncaoImportacao definicao;
+		private List<Leiaute> leiautes;	// os gravados na empresa, na ordem da lista (depois do padrão)
 
 		private Label arquivoLabel;
 		private TextBox arquivoTextBox;
@@ -29,7 +31,7 @@ namespace WK.Radar.Windows
 		private ComboBox leiauteComboBox;
 		private Button salvarLeiauteButton;
 		private Label delimitadorLabel;
-		private ComboBox delimitadorComboBox;
+		private EnumComboBox delimitadorComboBox;
 		private Label disponiveisLabel;
 		private ListBox disponiveisListBox;
 		private Label selecionadosLabel;
@@ -83,7 +85,7 @@ namespace WK.Radar.Windows
 			this.leiauteComboBox = new ComboBox();
 			this.salvarLeiauteButton = new Button();
 			this.delimitadorLabel = new Label();
-			this.delimitadorComboBox = new ComboBox();
+			this.delimitadorComboBox = new EnumComboBox(typeof(TipoDelimitador));
 			this.disponiveisLabel = new Label();
 			this.disponiveisListBox = new ListBox();
 			this.selecionadosLabel = new Label();
@@ -120,7 +122,6 @@ namespace WK.Radar.Windows
 			this.delimitadorLabel.SetBounds(12, 79, 76, 20);
 			this.delimitadorComboBox.Name = "delimitadorComboBox";
 			this.delimitadorComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.delimitadorComboBox.Items.AddRange(new object[] { "; (ponto e vírgula)", ", (vírgula)", "Tabulação", "| (barra vertical)" });
 			this.delimitadorComboBox.SetBounds(92, 76, 236, 21);
 
 			this.disponiveisLabel.Text = "Campos disponíveis:";
@@ -227,11 +228,11 @@ namespace WK.Radar.Windows
 
 		private void CarregaLeiautes(string selecionado)
 		{
+			leiautes = RadarInstance.TemEmpresaAberta ? FuncaoImportacao.GetLeiautes(RadarInstance.EmpresaAtual, funcao) : new List<Leiaute>();
 			leiauteComboBox.Items.Clear();
 			leiauteComboBox.Items.Add(LeiautePadrao);
-			if (RadarInstance.TemEmpresaAberta)
-				foreach (Leiaute leiaute in FuncaoImportacao.GetLeiautes(RadarInstance.EmpresaAtual, funcao))
-					leiauteComboBox.Items.Add(leiaute.Nome);
+			foreach (Leiaute leiaute in leiautes)
+				leiauteComboBox.Items.Add(leiaute.Nome);
 			int indice = selecionado == null ? -1 : leiauteComboBox.FindStringExact(selecionado);
 			leiauteComboBox.SelectedIndex = Math.Max(indice, 0);
 		}
@@ -243,7 +244,7 @@ namespace WK.Radar.Windows
 			if (leiauteComboBox.SelectedIndex == 0)
 				MostraLeiaute(definicao.LeiautePadrao);
 			else
-				MostraLeiaute(FuncaoImportacao.CarregaLeiaute(RadarInstance.EmpresaAtual, funcao, (string)leiauteComboBox.SelectedItem));
+				MostraLeiaute(leiautes[leiauteComboBox.SelectedIndex - 1]);
 		}
 
 		private void MostraLeiaute(Leiaute leiaute)
@@ -259,14 +260,14 @@ namespace WK.Radar.Windows
 			foreach (CampoDisponivelReflection campo in definicao.Campos)
 				if (!selecionadosListBox.Items.Contains(campo))
 					disponiveisListBox.Items.Add(campo);
-			delimitadorComboBox.SelectedIndex = (int)leiaute.Delimitador;
+			delimitadorComboBox.SelectedEnumValue = leiaute.Delimitador;
 		}
 
 		private Leiaute GetLeiaute()
 		{
 			Leiaute leiaute = new Leiaute();
 			leiaute.Nome = leiauteComboBox.Text.Trim();
-			leiaute.Delimitador = (TipoDelimitador)delimitadorComboBox.SelectedIndex;
+			leiaute.Delimitador = (TipoDelimitador)delimitadorComboBox.SelectedEnumValue;
 			List<int> campos = new List<int>();
 			foreach (CampoDisponivelReflection campo in selecionadosListBox.Items)
 				campos.Add(campo.Codigo);
