@@ -1506,6 +1506,7 @@ namespace DFDepto
 			{
 				RadarWinApp.Current.Atualiza();
 			}
+			importa.Dispose() ;
 		}
 
 		private void exportacaoCommand_CommandExecute(object sender, System.EventArgs e)
@@ -1516,6 +1517,7 @@ namespace DFDepto
 			RadarExportacaoForm.Controle = this ;
 			RadarExportacaoForm.Text = "Exportação de Departamentos" ;
 			RadarExportacaoForm.ShowDialog ( this.FindForm ( ) ) ;
+			RadarExportacaoForm.Dispose ( ) ;
 		}
 
 
