@@ -1849,6 +1849,7 @@ namespace DFEscala
                     simulacaoForm.Fim = fimSimulacaoDataTextBox.Data;
 
                     simulacaoForm.ShowDialog(this.FindForm());
+                    simulacaoForm.Dispose();
                 }
                 else base.MessageBox("A escala não possui horários!", MessageBoxIcon.Asterisk, MessageBoxButtons.OK);
             }
@@ -1890,6 +1891,7 @@ namespace DFEscala
 			{
 				WK.Radar.Windows.RadarWinApp.Current.Atualiza(); 
 			}
+			form.Dispose();
 		}
 
 		private void exportacaoCommand_CommandExecute(object sender, System.EventArgs e)
@@ -1901,6 +1903,7 @@ namespace DFEscala
 			form.Text = "Exportação de Escalas";
 
 			form.ShowDialog(this.FindForm());
+			form.Dispose();
 		}
 		#endregion
 
