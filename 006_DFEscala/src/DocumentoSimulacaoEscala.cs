@@ -47,13 +47,15 @@ namespace DFEscala
 
 				string NomeArquivo = gerador.GeraRelatorio();
 
-				SetCursorForm.SetDefaultCursor();
-
 				return NomeArquivo;
 			}
 			catch
 			{
 				throw;
+			}
+			finally
+			{
+				SetCursorForm.SetDefaultCursor();
 			}
 		}
 
