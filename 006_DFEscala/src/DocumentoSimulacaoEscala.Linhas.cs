@@ -72,8 +72,10 @@ namespace DFEscala
 					item.Codigo = horario.Codigo;
 					item.Descricao = horario.Descricao;
 					item.Horario = TextoTurnos(horario);
-					item.Horas = posicao.EhDSR() ? posicao.Horas : horario.GetHoras();
+					item.Horas = horario.GetHoras();
 				}
+				if (posicao.EhDSR())
+					item.Horas = posicao.Horas;
 				itens.Add(item);
 			}
 			return (ItemSimulacaoEscala[])itens.ToArray(typeof(ItemSimulacaoEscala));
