@@ -1276,6 +1276,7 @@ namespace ObveVex
             {
                 WK.Radar.Windows.RadarWinApp.Current.Atualiza();
             }
+            importacaoForm.Dispose();
         }
 
 
@@ -1289,6 +1290,7 @@ namespace ObveVex
             exportacaoForm.Text = "Exportação de Horários";
             
             exportacaoForm.ShowDialog(this.FindForm());
+            exportacaoForm.Dispose();
         }
 
         private void SelecionaRegistro(int ItemSelecionado)
