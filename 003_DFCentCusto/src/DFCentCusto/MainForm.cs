@@ -2425,7 +2425,8 @@ namespace DFCentCusto
 				else if(centroCusto.IdFilial != 0)
 				{
 					Filial filial = codigoFilialTextBox.FilialBiz.Le(centroCusto.IdFilial);
-					e.Style.Text = filial.RazaoSocial;
+					if(filial != null)
+						e.Style.Text = filial.RazaoSocial;
 				}
 			}
 		}
