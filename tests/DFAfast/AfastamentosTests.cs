@@ -202,6 +202,23 @@ namespace Radar.Tests.DFAfast
 		}
 
 		[Fact]
+		public void GravaVariosAfastamentosComCATSoParaOPrimeiro()
+		{
+			Afastamento a = Guarda("EMP", 1, 2, "2024-05-02", null);
+			Afastamento b = Guarda("EMP", 2, 2, "2024-05-03", null);
+			RadarInstance.AbreEmpresa("EMP");
+			Editor.EditaRegistros(new object[] { a, b }, false);
+			((Afastamento)Editor.Selecionados[1].Editado).Termino = new DateTime(2024, 5, 30);
+			CAT cat = new CAT();
+			cat.Numero = "7";
+			Editor.AdicionaCAT(cat, 0);
+			Editor.Grava();
+			Assert.Equal("7", new AfastamentoBiz(new Empresa("EMP")).LeCAT(a).Numero);
+			Assert.Null(new AfastamentoBiz(new Empresa("EMP")).LeCAT(b));
+			Assert.Equal(new DateTime(2024, 5, 30), Gravados("EMP")[1].Termino);
+		}
+
+		[Fact]
 		public void PeriodoMostraTodosOsEmpregadosEFeriasColetivasSoComInicioNoPeriodo()
 		{
 			Guarda("EMP", 2, 1, "2024-02-20", "2024-03-05");

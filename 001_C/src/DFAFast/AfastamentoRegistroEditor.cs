@@ -390,7 +390,7 @@ namespace DFAfast
 			{
 				Afastamento afastamento = (Afastamento)editados[i];
 				CAT cat = null;
-				if ((catList.Count > 0) && this.GeraCAT(afastamento))
+				if ((i < catList.Count) && this.GeraCAT(afastamento))
 					cat = catList[i] as CAT;
 				if (cat == null)
 					AfastamentoBiz.Grava(ref afastamento);
