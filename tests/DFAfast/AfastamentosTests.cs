@@ -128,6 +128,9 @@ namespace Radar.Tests.DFAfast
 			Assert.True(C<Panel>("filtroPanel").Enabled && C<Panel>("dataPanel").Enabled);
 			Assert.Equal("Cadastro de Afastamentos - EMP", form.Text);
 			Assert.True(C<RadarToolBar>("radarToolBar").ExcluirToolBarButton.Enabled);
+			// janela criada com a empresa já aberta
+			using (MainForm outro = new MainForm())
+				Assert.Equal(3, Ambiente.Campo<ComboBox>(outro, "situacaoComboBox").Items.Count);
 		}
 
 		[Fact]

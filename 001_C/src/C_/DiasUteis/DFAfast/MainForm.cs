@@ -167,6 +167,8 @@ namespace DFAfast
 			this.radarToolBar.SobreToolBarButton.Visible = false;
 			this.radarToolBar.AcoesSeparatorToolBarButton.Visible = false;
 			this.filtroPanel.Enabled = RadarInstance.TemEmpresaAberta;
+			if (RadarInstance.TemEmpresaAberta)
+				OnEmpresaInicializada(this, new EmpresaEventArgs(RadarInstance.EmpresaAtual));
 			this.Editor.OnInclusao();
 		}
 
