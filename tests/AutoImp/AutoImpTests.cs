@@ -126,6 +126,21 @@ namespace Radar.Tests.AutoImp
 		}
 
 		[Theory]
+		[InlineData("0100.CopiaParaPastaModulo.DF")]
+		[InlineData("0100.CopiaParaPastaModulo.XX.DFCargo;dat")]
+		public void CopiaParaPastaModuloSemArquivoOuModuloFalhaNaEmpresa(string nome)
+		{
+			Leiaute("B", "SituacaoImp", "Sit", 1, 2);
+			Arquivo("A", nome, "do módulo");
+			Arquivo("B", "0100.SituacaoImp.Sit", "5;Férias");
+
+			Assert.Equal(1, DFAutoImp.AutoImp.Main(new[] { "/d" + pasta }));
+
+			Assert.Equal(nome, Nomes("A"));
+			Assert.Equal("ok.0100.SituacaoImp.Sit", Nomes("B"));
+		}
+
+		[Theory]
 		[InlineData("X", "SituacaoImp", "Erro ao abrir empresa")]
 		[InlineData("A", "SituacaoImp", "Linha 1: a linha tem 2 campo(s), o leiaute tem 9")]
 		[InlineData("A", "AdicionaisImp", "Importação/exportação não cadastrada: AdicionaisImp")]

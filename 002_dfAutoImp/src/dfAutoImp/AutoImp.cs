@@ -54,10 +54,10 @@ namespace DFAutoImp
                         {
                             string ModuloStr = Params[2];
                             string[] AListModulos = Enum.GetNames(typeof(Modulo));
-                            string Destino = RadarInstalacao.GetDiretorioDados((Modulo)Enum.Parse(typeof(Modulo), ModuloStr), Empresa);
-                            Destino += Params[3].Replace("#", Path.DirectorySeparatorChar.ToString()).Replace("^", ":").Replace(";", ".");
                             try
                             {
+                                string Destino = RadarInstalacao.GetDiretorioDados((Modulo)Enum.Parse(typeof(Modulo), ModuloStr), Empresa);
+                                Destino += Params[3].Replace("#", Path.DirectorySeparatorChar.ToString()).Replace("^", ":").Replace(";", ".");
                                 File.Copy(DiretorioCompleto + Arquivo, Destino);
                             }
                             catch
