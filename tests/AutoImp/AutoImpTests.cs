@@ -140,6 +140,18 @@ namespace Radar.Tests.AutoImp
 			Assert.Equal("ok.0100.SituacaoImp.Sit", Nomes("B"));
 		}
 
+		[Fact]
+		public void AspasDoParametroSaemDoCaminho()
+		{
+			Leiaute("A", "SituacaoImp", "Sit", 1, 2);
+			Arquivo("A", "0100.SituacaoImp.Sit", "5;Férias");
+
+			// "/dC:\Importar\" chega ao programa como /dC:\Importar"
+			Assert.Equal(0, DFAutoImp.AutoImp.Main(new[] { "/d" + pasta + "\"" }));
+
+			Assert.Equal("Férias", new SituacaoBiz(new Empresa("A")).Busca()[0].Descricao);
+		}
+
 		[Theory]
 		[InlineData("X", "SituacaoImp", "Erro ao abrir empresa")]
 		[InlineData("A", "SituacaoImp", "Linha 1: a linha tem 2 campo(s), o leiaute tem 9")]
