@@ -141,7 +141,7 @@ namespace DFAutoImp
 
             foreach (string sArg in args)
             {
-                string _sArgV = sArg.Substring(2, sArg.Length - 2).Replace("\"", string.Empty).Trim();
+                string _sArgV = sArg.Substring(Math.Min(2, sArg.Length)).Replace("\"", string.Empty).Trim();
 
                 if (IsArg(sArg, 'E')) Empresa = _sArgV;
                 if (IsArg(sArg, 'F')) Arquivo = _sArgV;
