@@ -126,6 +126,33 @@ namespace Radar.Tests.AutoImp
 		}
 
 		[Theory]
+		[InlineData("0100.CopiaParaPastaModulo.DF")]
+		[InlineData("0100.CopiaParaPastaModulo.XX.DFCargo;dat")]
+		public void CopiaParaPastaModuloSemArquivoOuModuloFalhaNaEmpresa(string nome)
+		{
+			Leiaute("B", "SituacaoImp", "Sit", 1, 2);
+			Arquivo("A", nome, "do módulo");
+			Arquivo("B", "0100.SituacaoImp.Sit", "5;Férias");
+
+			Assert.Equal(1, DFAutoImp.AutoImp.Main(new[] { "/d" + pasta }));
+
+			Assert.Equal(nome, Nomes("A"));
+			Assert.Equal("ok.0100.SituacaoImp.Sit", Nomes("B"));
+		}
+
+		[Fact]
+		public void AspasDoParametroSaemDoCaminho()
+		{
+			Leiaute("A", "SituacaoImp", "Sit", 1, 2);
+			Arquivo("A", "0100.SituacaoImp.Sit", "5;Férias");
+
+			// "/dC:\Importar\" chega ao programa como /dC:\Importar"
+			Assert.Equal(0, DFAutoImp.AutoImp.Main(new[] { "/d" + pasta + "\"" }));
+
+			Assert.Equal("Férias", new SituacaoBiz(new Empresa("A")).Busca()[0].Descricao);
+		}
+
+		[Theory]
 		[InlineData("X", "SituacaoImp", "Erro ao abrir empresa")]
 		[InlineData("A", "SituacaoImp", "Linha 1: a linha tem 2 campo(s), o leiaute tem 9")]
 		[InlineData("A", "AdicionaisImp", "Importação/exportação não cadastrada: AdicionaisImp")]

@@ -128,6 +128,9 @@ namespace Radar.Tests.DFAfast
 			Assert.True(C<Panel>("filtroPanel").Enabled && C<Panel>("dataPanel").Enabled);
 			Assert.Equal("Cadastro de Afastamentos - EMP", form.Text);
 			Assert.True(C<RadarToolBar>("radarToolBar").ExcluirToolBarButton.Enabled);
+			// janela criada com a empresa já aberta
+			using (MainForm outro = new MainForm())
+				Assert.Equal(3, Ambiente.Campo<ComboBox>(outro, "situacaoComboBox").Items.Count);
 		}
 
 		[Fact]
@@ -199,6 +202,23 @@ namespace Radar.Tests.DFAfast
 			Assert.Equal("2", new AfastamentoBiz(new Empresa("EMP")).LeCAT(a).Numero);
 			Assert.Equal("30/05/2024", Celula(0, 4));
 			Assert.Equal(1, Grid.GridControl.Rows.Count);
+		}
+
+		[Fact]
+		public void GravaVariosAfastamentosComCATSoParaOPrimeiro()
+		{
+			Afastamento a = Guarda("EMP", 1, 2, "2024-05-02", null);
+			Afastamento b = Guarda("EMP", 2, 2, "2024-05-03", null);
+			RadarInstance.AbreEmpresa("EMP");
+			Editor.EditaRegistros(new object[] { a, b }, false);
+			((Afastamento)Editor.Selecionados[1].Editado).Termino = new DateTime(2024, 5, 30);
+			CAT cat = new CAT();
+			cat.Numero = "7";
+			Editor.AdicionaCAT(cat, 0);
+			Editor.Grava();
+			Assert.Equal("7", new AfastamentoBiz(new Empresa("EMP")).LeCAT(a).Numero);
+			Assert.Null(new AfastamentoBiz(new Empresa("EMP")).LeCAT(b));
+			Assert.Equal(new DateTime(2024, 5, 30), Gravados("EMP")[1].Termino);
 		}
 
 		[Fact]

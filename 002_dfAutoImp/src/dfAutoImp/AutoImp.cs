@@ -54,10 +54,10 @@ namespace DFAutoImp
                         {
                             string ModuloStr = Params[2];
                             string[] AListModulos = Enum.GetNames(typeof(Modulo));
-                            string Destino = RadarInstalacao.GetDiretorioDados((Modulo)Enum.Parse(typeof(Modulo), ModuloStr), Empresa);
-                            Destino += Params[3].Replace("#", Path.DirectorySeparatorChar.ToString()).Replace("^", ":").Replace(";", ".");
                             try
                             {
+                                string Destino = RadarInstalacao.GetDiretorioDados((Modulo)Enum.Parse(typeof(Modulo), ModuloStr), Empresa);
+                                Destino += Params[3].Replace("#", Path.DirectorySeparatorChar.ToString()).Replace("^", ":").Replace(";", ".");
                                 File.Copy(DiretorioCompleto + Arquivo, Destino);
                             }
                             catch
@@ -141,7 +141,7 @@ namespace DFAutoImp
 
             foreach (string sArg in args)
             {
-                string _sArgV = sArg.Substring(2, sArg.Length - 2).Replace('\"', '\0').Trim();
+                string _sArgV = sArg.Substring(Math.Min(2, sArg.Length)).Replace("\"", string.Empty).Trim();
 
                 if (IsArg(sArg, 'E')) Empresa = _sArgV;
                 if (IsArg(sArg, 'F')) Arquivo = _sArgV;
