@@ -103,6 +103,22 @@ namespace Radar.Tests.AutoImp
 		}
 
 		[Fact]
+		public void ArquivoComONomeDeUmJaProcessadoTomaOLugarDele()
+		{
+			Leiaute("A", "SituacaoImp", "Sit", 1, 2);
+			Arquivo("A", "ok.0100.SituacaoImp.Sit", "5;Férias");
+			Arquivo("A", "0100.SituacaoImp.Sit", "6;Folga");
+			Arquivo("A", "Nome Invalido.leiame.txt", "antes");
+			Arquivo("A", "leiame.txt", "depois");
+
+			Assert.Equal(0, DFAutoImp.AutoImp.Main(new[] { "/d" + pasta }));
+
+			Assert.Equal("Nome Invalido.leiame.txt|ok.0100.SituacaoImp.Sit", Nomes("A"));
+			Assert.Equal("6;Folga", File.ReadAllText(Path.Combine(pasta, "A", "ok.0100.SituacaoImp.Sit")).Trim());
+			Assert.Equal("Folga", new SituacaoBiz(new Empresa("A")).Busca()[0].Descricao);
+		}
+
+		[Fact]
 		public void ErroParaOsArquivosDaEmpresaEAsOutrasSeguem()
 		{
 			string destino = Path.Combine(raiz, "existente.dat");

@@ -72,6 +72,7 @@ namespace DFAutoImp
                         }
                         if (ImportResult == 0)
                         {
+                            File.Delete(DiretorioCompleto + "ok." + Arquivo);
                             File.Move(DiretorioCompleto + Arquivo, DiretorioCompleto + "ok." + Arquivo);
                         }
                         else
@@ -83,7 +84,10 @@ namespace DFAutoImp
                     else
                     {
                         if (!Params[0].StartsWith("Nome Invalido") && !Params[0].StartsWith("ok"))
+                        {
+                            File.Delete(DiretorioCompleto + "Nome Invalido." + Arquivo);
                             File.Move(DiretorioCompleto + Arquivo, DiretorioCompleto + "Nome Invalido." + Arquivo);
+                        }
                     }
                 }
             }
