@@ -187,6 +187,8 @@ namespace Radar.Tests.DFSituac
 				Assert.Equal(t == TipoSituacao.AcidenteTrabalho, cat.Enabled);
 				Assert.Equal(t == TipoSituacao.Falta || t == TipoSituacao.Atraso, C<HoraTextBox>("perdaHorasControl").Enabled);
 				Assert.Equal(t == TipoSituacao.Falta || t == TipoSituacao.Atraso, C<HoraTextBox>("horasFaltasControl").Enabled);
+				Assert.Equal(t != TipoSituacao.Nenhum, C<CheckBox>("considerarHorasTrabalhadasCheckBox").Enabled);
+				Assert.Equal(t != TipoSituacao.Nenhum, C<CheckBox>("considerarDSRHECheckBox").Enabled);
 			}
 			tipo.SelectedEnumValue = TipoSituacao.AcidenteTrabalho;
 			cat.Checked = true;

@@ -1198,6 +1198,8 @@ namespace DFSituac
 				this.CatCheckBox.Checked = false;
 			this.perdaHorasControl.Enabled = WK.Radar.Objetos.Situacao.SituacaoConsideraToteranciaHorasFalta(tipoSituacao);
 			this.horasFaltasControl.Enabled = WK.Radar.Objetos.Situacao.SituacaoConsideraToteranciaHorasFalta(tipoSituacao);
+			this.considerarHorasTrabalhadasCheckBox.Enabled = tipoSituacao != WK.Radar.Objetos.TipoSituacao.Nenhum;
+			this.considerarDSRHECheckBox.Enabled = tipoSituacao != WK.Radar.Objetos.TipoSituacao.Nenhum;
 			this.ResumeLayout();
 		}
 
