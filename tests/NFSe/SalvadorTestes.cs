@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Security;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using NFSeWebService.BA;
@@ -112,6 +113,19 @@ namespace Radar.Tests.NFSe
 			File.WriteAllText(arquivo, texto);
 
 			Assert.Equal(valido, new CValidadorXMLNfe().Faca(arquivo, Path.Combine(Exemplo, "nfse.xsd"), Ns));
+		}
+
+		[Fact]
+		public void AssinaturaMantemOsAcentosDoLote()
+		{
+			MethodInfo assina = typeof(CValidadorXMLNfe).Assembly.GetType("Module1").GetMethod("SignXml", BindingFlags.Static | BindingFlags.NonPublic,
+				null, new Type[] { typeof(string), typeof(X509Certificate2), typeof(string) }, null);
+			string lote = File.ReadAllText(Path.Combine(Exemplo, "lote.xml"));
+
+			XmlDocument assinado = Xml((string)assina.Invoke(null, new object[] { lote, m_Fixture.Cliente, "LoteRps" }));
+
+			Assert.Equal(Texto(Xml(lote), "Discriminacao"), Texto(assinado, "Discriminacao"));
+			Assert.NotNull(Texto(assinado, "SignatureValue"));
 		}
 	}
 }

@@ -1882,7 +1882,7 @@ internal unsafe partial class Module1
 	{
 		XmlDocument doc = new XmlDocument();
 		doc.XmlResolver = null;
-		MemoryStream memoryStream = new MemoryStream(Encoding.ASCII.GetBytes(conteudoXML));
+		MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(conteudoXML));
 		doc.Load(memoryStream);
 		SignXml(doc, certificado, tag);
 		StringWriter w = new StringWriter();
