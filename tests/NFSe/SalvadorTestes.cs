@@ -112,7 +112,9 @@ namespace Radar.Tests.NFSe
 				texto = texto.Replace(troca.Split('|')[0], troca.Split('|')[1]);
 			File.WriteAllText(arquivo, texto);
 
-			Assert.Equal(valido, new CValidadorXMLNfe().Faca(arquivo, Path.Combine(Exemplo, "nfse.xsd"), Ns));
+			CValidadorXMLNfe validador = new CValidadorXMLNfe();
+			Assert.Equal(valido, validador.Faca(arquivo, Path.Combine(Exemplo, "nfse.xsd"), Ns));
+			Assert.True(validador.Faca(Path.Combine(Exemplo, "lote.xml"), Path.Combine(Exemplo, "nfse.xsd"), Ns));
 		}
 
 		[Fact]

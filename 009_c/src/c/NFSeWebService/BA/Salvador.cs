@@ -339,6 +339,8 @@ namespace NFSNFE
         public bool Faca(TextReader xmlText, string sArquivoXSD, string sNamespace)
         {
             XmlReader leitor = null;
+            this.m_bTeveErro = false;
+            this.m_Erros = null;
             try
             {
                 XmlReaderSettings configuracao = new XmlReaderSettings();
@@ -370,6 +372,8 @@ namespace NFSNFE
         public bool Faca(string sArquivoXML, string sArquivoXSD, string sNamespace)
         {
             XmlReader leitor = null;
+            this.m_bTeveErro = false;
+            this.m_Erros = null;
             try
             {
                 XmlReaderSettings configuracao = new XmlReaderSettings();
