@@ -407,7 +407,7 @@ namespace NFSNFE
             if (e.Severity == XmlSeverityType.Error)
             {
                 this.m_bTeveErro = true;
-                this.m_Erros = string.Format("ERROR Linha: {0}, Coluna: {1}, Descrição: {2}\r\n", e.Exception.LineNumber, e.Exception.LinePosition, e.Message);
+                this.m_Erros += string.Format("ERROR Linha: {0}, Coluna: {1}, Descrição: {2}\r\n", e.Exception.LineNumber, e.Exception.LinePosition, e.Message);
             }
         }
     }
