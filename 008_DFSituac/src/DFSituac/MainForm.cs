@@ -1300,6 +1300,7 @@ namespace DFSituac
 			{
 				WK.Radar.Windows.RadarWinApp.Current.Atualiza();
 			}
+			frm.Dispose();
 		}
 
 		private void exportacaoCommand_CommandExecute(object sender, System.EventArgs e)
@@ -1310,6 +1311,7 @@ namespace DFSituac
 			frm.Controle = this;
 			frm.Text = "Exportação de Situações";
 			frm.ShowDialog(this.FindForm());
+			frm.Dispose();
 		}
 
 		private void changeColorButton_Click(object sender, EventArgs e)
