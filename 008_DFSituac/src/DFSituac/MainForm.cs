@@ -1198,6 +1198,8 @@ namespace DFSituac
 				this.CatCheckBox.Checked = false;
 			this.perdaHorasControl.Enabled = WK.Radar.Objetos.Situacao.SituacaoConsideraToteranciaHorasFalta(tipoSituacao);
 			this.horasFaltasControl.Enabled = WK.Radar.Objetos.Situacao.SituacaoConsideraToteranciaHorasFalta(tipoSituacao);
+			this.considerarHorasTrabalhadasCheckBox.Enabled = tipoSituacao != WK.Radar.Objetos.TipoSituacao.Nenhum;
+			this.considerarDSRHECheckBox.Enabled = tipoSituacao != WK.Radar.Objetos.TipoSituacao.Nenhum;
 			this.ResumeLayout();
 		}
 
@@ -1298,6 +1300,7 @@ namespace DFSituac
 			{
 				WK.Radar.Windows.RadarWinApp.Current.Atualiza();
 			}
+			frm.Dispose();
 		}
 
 		private void exportacaoCommand_CommandExecute(object sender, System.EventArgs e)
@@ -1308,6 +1311,7 @@ namespace DFSituac
 			frm.Controle = this;
 			frm.Text = "Exportação de Situações";
 			frm.ShowDialog(this.FindForm());
+			frm.Dispose();
 		}
 
 		private void changeColorButton_Click(object sender, EventArgs e)

@@ -339,6 +339,8 @@ namespace NFSNFE
         public bool Faca(TextReader xmlText, string sArquivoXSD, string sNamespace)
         {
             XmlReader leitor = null;
+            this.m_bTeveErro = false;
+            this.m_Erros = null;
             try
             {
                 XmlReaderSettings configuracao = new XmlReaderSettings();
@@ -370,6 +372,8 @@ namespace NFSNFE
         public bool Faca(string sArquivoXML, string sArquivoXSD, string sNamespace)
         {
             XmlReader leitor = null;
+            this.m_bTeveErro = false;
+            this.m_Erros = null;
             try
             {
                 XmlReaderSettings configuracao = new XmlReaderSettings();
@@ -403,7 +407,7 @@ namespace NFSNFE
             if (e.Severity == XmlSeverityType.Error)
             {
                 this.m_bTeveErro = true;
-                this.m_Erros = string.Format("ERROR Linha: {0}, Coluna: {1}, Descrição: {2}\r\n", e.Exception.LineNumber, e.Exception.LinePosition, e.Message);
+                this.m_Erros += string.Format("ERROR Linha: {0}, Coluna: {1}, Descrição: {2}\r\n", e.Exception.LineNumber, e.Exception.LinePosition, e.Message);
             }
         }
     }
