@@ -89,5 +89,23 @@ namespace Radar.Tests.Framework
 			Assert.False(s.GerarCAT);
 			Assert.Equal("x", s.Descricao);
 		}
+
+		[Fact]
+		public void EditorRecuperaNaCopiaSemMudarOObjetoInicialNemOsDeDentro()
+		{
+			CentroCusto centro = new CentroCusto();
+			centro.Endereco.Bairro = "Centro";
+			WKTextBox bairro = new WKTextBox();
+			FormDataBinder binder = new FormDataBinder();
+			binder.SetBindProperty(bairro, "Endereco.Bairro");
+			RegistroEditor editor = new RegistroEditor();
+			editor.MostraRegistros += delegate(object sender, RegistroEventArgs e) { binder.Mostra(e.Registros); };
+			editor.RecuperaRegistros += delegate(object sender, RegistroEventArgs e) { binder.Recupera(e.Registros); };
+			editor.EditaRegistros(centro);
+			bairro.Text = "Trindade";
+			editor.Recupera();
+			Assert.Equal("Trindade", ((CentroCusto)editor.Selecionados[0].Editado).Endereco.Bairro);
+			Assert.Equal("Centro", centro.Endereco.Bairro);
+		}
 	}
 }

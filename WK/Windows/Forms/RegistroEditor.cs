@@ -1,7 +1,8 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using System.Reflection;
+using System.IO;
+using System.Xml.Serialization;
 
 namespace WK.Windows.Forms
 {
@@ -226,9 +227,13 @@ namespace WK.Windows.Forms
 				evento(this, new RegistroEventArgs(selecionados));
 		}
 
+		/// <summary>Cópia com os objetos de dentro (Endereco etc.), pelo XmlSerializer com que os registros são gravados.</summary>
 		internal static object Copia(object obj)
 		{
-			return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(obj, null);
+			XmlSerializer serializer = new XmlSerializer(obj.GetType());
+			StringWriter texto = new StringWriter();
+			serializer.Serialize(texto, obj);
+			return serializer.Deserialize(new StringReader(texto.ToString()));
 		}
 	}
 }
