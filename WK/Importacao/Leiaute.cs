@@ -15,8 +15,8 @@ namespace WK.Importacao
 
 	/// <summary>
 	/// Leiaute de um arquivo de importação/exportação: os campos escolhidos, na ordem em que
-	/// aparecem em cada linha, e o delimitador. Um valor que contém o delimitador ou aspas vai entre
-	/// aspas, com as aspas dobradas.
+	/// aparecem em cada linha, e o delimitador. Um valor que contém o delimitador, aspas ou quebra de
+	/// linha vai entre aspas, com as aspas dobradas.
 	/// </summary>
 	public class Leiaute
 	{
@@ -67,7 +67,7 @@ namespace WK.Importacao
 			{
 				if (i > 0) linha.Append(Separador);
 				string valor = valores[i] ?? string.Empty;
-				if (valor.IndexOf(Separador) >= 0 || valor.IndexOf('"') >= 0)
+				if (valor.IndexOfAny(new char[] { Separador, '"', '\r', '\n' }) >= 0)
 					valor = "\"" + valor.Replace("\"", "\"\"") + "\"";
 				linha.Append(valor);
 			}
@@ -103,6 +103,12 @@ namespace WK.Importacao
 			}
 			valores.Add(valor.ToString());
 			return valores.ToArray();
+		}
+
+		/// <summary>A linha acaba dentro de aspas: o valor continua na linha seguinte do arquivo.</summary>
+		public bool TerminaEntreAspas(string linha)
+		{
+			return linha.Split('"').Length % 2 == 0;
 		}
 	}
 }

@@ -118,7 +118,7 @@ namespace Radar.Tests.Importacao
 			Grava(a, 7, "Comercial; \"sábado\"",
 				new TurnoTeste { HoraInicio = new Hora(8, 0), HoraFim = new Hora(12, 0) },
 				new TurnoTeste { HoraInicio = new Hora(13, 0), HoraFim = new Hora(23, 0), TipoTurnoHorario = TipoTurnoTeste.Noturno });
-			Grava(a, 9, "Plantão", new TurnoTeste { HoraInicio = new Hora(22, 0), HoraFim = new Hora(30, 0), TipoTurnoHorario = TipoTurnoTeste.Flexivel });
+			Grava(a, 9, "Plantão\nde fim de semana", new TurnoTeste { HoraInicio = new Hora(22, 0), HoraFim = new Hora(30, 0), TipoTurnoHorario = TipoTurnoTeste.Flexivel });
 			string arquivo = Path.Combine(ambiente.Dados, "horarios.txt");
 
 			Assert.Equal(2, new ExportacaoReflection(exp.Campos, tipo, tipoBiz).Exporta(arquivo, exp.LeiautePadrao, a));
@@ -135,19 +135,20 @@ namespace Radar.Tests.Importacao
 			Grava(b, 5, "Existente");
 			FuncaoImportacao.SalvaLeiaute(b, "HorarioImp", new Leiaute { Nome = "Turno", Delimitador = TipoDelimitador.BarraVertical, Campos = new[] { 1, 2, 9, 10 } });
 			string arquivo = Path.Combine(ambiente.Dados, "horarios.txt");
-			File.WriteAllLines(arquivo, new[] { "1|Manhã|08:00|12:00", "2|Tarde|13:00|1x:00", "", "3|Noite|22:00|05:00", "4|Curta", "5|Repetido|08:00|09:00" });
+			File.WriteAllLines(arquivo, new[] { "1|\"Manhã\ncedo\"|08:00|12:00", "2|Tarde|13:00|1x:00", "", "3|Noite|22:00|05:00", "4|Curta", "5|Repetido|08:00|09:00" });
 
 			ResultadoImportacao resultado = new RadarImportacaoReflection(imp.Campos, tipo, tipoBiz)
 				.Importa(arquivo, FuncaoImportacao.CarregaLeiaute(b, "HorarioImp", "turno"), b);
 
 			Assert.Equal(new[] {
-				"Linha 2: campo \"Turno 1 - Fim\": valor \"1x:00\" inválido (Hora)",
-				"Linha 5: a linha tem 2 campo(s), o leiaute tem 4",
-				"Linha 6: Já existe o horário 5." }, resultado.Erros);
+				"Linha 3: campo \"Turno 1 - Fim\": valor \"1x:00\" inválido (Hora)",
+				"Linha 6: a linha tem 2 campo(s), o leiaute tem 4",
+				"Linha 7: Já existe o horário 5." }, resultado.Erros);
 			Assert.Equal(2, resultado.Importados);
 			HorarioTeste[] gravados = new HorarioTesteBiz(b).Busca(null);
 			Assert.Equal(new ushort[] { 5, 1, 3 }, Array.ConvertAll(gravados, h => h.Codigo));
 			Assert.Equal(new Hora(5, 0), gravados[2].Turnos[0].HoraFim);
+			Assert.Equal("Manhã\ncedo", gravados[1].Descricao);
 		}
 
 		[Fact]

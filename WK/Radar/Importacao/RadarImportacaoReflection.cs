@@ -26,7 +26,10 @@ namespace WK.Radar.Importacao
 			this.tipoBiz = ReflexaoCampo.ResolveTipo(tipoBiz);
 		}
 
-		/// <summary>Importa o arquivo na empresa; linhas em branco são puladas.</summary>
+		/// <summary>
+		/// Importa o arquivo na empresa; linhas em branco são puladas. Um valor entre aspas com quebra de
+		/// linha junta as linhas num registro, que tem o número da primeira.
+		/// </summary>
 		public ResultadoImportacao Importa(string arquivo, Leiaute leiaute, Empresa empresa)
 		{
 			CampoDisponivelReflection[] campos = ReflexaoCampo.GetCamposLeiaute(camposDisponiveis, leiaute);
@@ -38,11 +41,16 @@ namespace WK.Radar.Importacao
 			ResultadoImportacao resultado = new ResultadoImportacao();
 			using (StreamReader sr = new StreamReader(arquivo, Encoding.UTF8, true))
 			{
-				string linha;
-				int numero = 0;
+				string linha, resto;
+				int numero = 0, lidas = 0;
 				while ((linha = sr.ReadLine()) != null)
 				{
-					numero++;
+					numero = ++lidas;
+					while (leiaute.TerminaEntreAspas(linha) && (resto = sr.ReadLine()) != null)
+					{
+						linha += "\n" + resto;
+						lidas++;
+					}
 					if (linha.Trim().Length == 0)
 						continue;
 					try
