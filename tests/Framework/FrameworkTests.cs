@@ -91,6 +91,20 @@ namespace Radar.Tests.Framework
 		}
 
 		[Fact]
+		public void BinderRecuperaCaixaEmBrancoComoZeroNumDecimal()
+		{
+			WKTextBox valor = new WKTextBox();
+			FormDataBinder binder = new FormDataBinder();
+			binder.SetBindProperty(valor, "ValorContribuicao");
+			AnotacaoCTPSContribuicaoSindical contribuicao = new AnotacaoCTPSContribuicaoSindical();
+			contribuicao.ValorContribuicao = 85.4m;
+			RegistroCollection registros = new RegistroCollection();
+			registros.Add(new Registro(contribuicao, contribuicao));
+			binder.Recupera(registros);
+			Assert.Equal(0m, contribuicao.ValorContribuicao);
+		}
+
+		[Fact]
 		public void EditorRecuperaNaCopiaSemMudarOObjetoInicialNemOsDeDentro()
 		{
 			CentroCusto centro = new CentroCusto();

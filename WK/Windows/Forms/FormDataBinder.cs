@@ -138,7 +138,7 @@ namespace WK.Windows.Forms
 
 		private static bool EhNumero(Type tipo)
 		{
-			return tipo.IsPrimitive && tipo != typeof(bool) && tipo != typeof(char);
+			return tipo == typeof(decimal) || (tipo.IsPrimitive && tipo != typeof(bool) && tipo != typeof(char));
 		}
 	}
 }
