@@ -166,6 +166,17 @@ namespace Radar.Tests.DFCTPS
 		}
 
 		[Fact]
+		public void JanelaAbertaComAEmpresaJaAbertaMostraOsDepartamentos()
+		{
+			RadarInstance.AbreEmpresa("EMP");
+			using (MainForm outra = new MainForm())
+			{
+				TreeNode raiz = (TreeNode)Assert.Single(Ambiente.Campo<DepartamentoTreeView>(outra, "treeView").Nodes);
+				Assert.Equal(new string[] { "01  Administração", "02  Produção" }, Array.ConvertAll(new TreeNode[] { raiz.Nodes[0], raiz.Nodes[1] }, n => n.Text));
+			}
+		}
+
+		[Fact]
 		public void EscolherNaListaPreencheAsCincoAbas()
 		{
 			RadarInstance.AbreEmpresa("EMP");

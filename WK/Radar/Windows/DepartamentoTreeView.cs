@@ -29,8 +29,10 @@ namespace WK.Radar.Windows
 	{
 		public event DepartamentoTreeViewEventHandler SelecionouDepartamento;
 
+		/// <summary>Já criada com o nodo raiz (e os departamentos da empresa aberta).</summary>
 		public DepartamentoTreeView() : base("Departamentos")
 		{
+			PopulateTree();
 		}
 
 		protected override object[] Busca()
