@@ -476,5 +476,14 @@ namespace Radar.Tests.DFEscala
 			filtro.IdEscala = 99;
 			Assert.Equal(5, File.ReadAllLines(new DocumentoSimulacaoEscala(filtro).GeraRelatorio(null, "Vazio", saida)).Length);
 		}
+
+		[Fact]
+		public void RelatorioEscreveIntervaloEmHorasEMinutos()
+		{
+			WK.Radar.Relatorio.GeradorRelatorios gerador = new WK.Radar.Relatorio.GeradorRelatorios(null, Modulo.Escala, "ESC", "Intervalos", Path.Combine(ambiente.Dados, "intervalos.txt"));
+			gerador.AdicionaColuna(new WK.Radar.Relatorio.InformacaoColunaRelatorio(typeof(object), "Intervalo", 10));
+			gerador.AdicionaLinha(new object[] { new TimeSpan(26, 5, 0) });
+			Assert.Equal("26:05", File.ReadAllLines(gerador.GeraRelatorio())[5]);
+		}
 	}
 }

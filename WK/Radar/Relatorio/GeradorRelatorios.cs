@@ -80,6 +80,8 @@ namespace WK.Radar.Relatorio
 				return "";
 			if (valor is DateTime)
 				return ((DateTime)valor).ToString("dd/MM/yyyy");
+			if (valor is TimeSpan)
+				return new Hora(0, (int)((TimeSpan)valor).TotalMinutes).ToString();
 			if (valor is float || valor is double || valor is decimal)
 				return ((IFormattable)valor).ToString("N2", cultura);
 			return valor.ToString();
