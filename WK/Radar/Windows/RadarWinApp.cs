@@ -36,7 +36,9 @@ namespace WK.Radar.Windows
 			info.UseShellExecute = false;
 			if (RadarInstance.TemEmpresaAberta)
 				info.Arguments = "\"-E" + RadarInstance.EmpresaAtual.Codigo + "\"";
-			Process.Start(info);
+			using (Process.Start(info))	// o programa segue aberto; só se libera o Process
+			{
+			}
 		}
 
 		/// <summary>
