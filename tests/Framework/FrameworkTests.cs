@@ -89,5 +89,37 @@ namespace Radar.Tests.Framework
 			Assert.False(s.GerarCAT);
 			Assert.Equal("x", s.Descricao);
 		}
+
+		[Fact]
+		public void BinderRecuperaCaixaEmBrancoComoZeroNumDecimal()
+		{
+			WKTextBox valor = new WKTextBox();
+			FormDataBinder binder = new FormDataBinder();
+			binder.SetBindProperty(valor, "ValorContribuicao");
+			AnotacaoCTPSContribuicaoSindical contribuicao = new AnotacaoCTPSContribuicaoSindical();
+			contribuicao.ValorContribuicao = 85.4m;
+			RegistroCollection registros = new RegistroCollection();
+			registros.Add(new Registro(contribuicao, contribuicao));
+			binder.Recupera(registros);
+			Assert.Equal(0m, contribuicao.ValorContribuicao);
+		}
+
+		[Fact]
+		public void EditorRecuperaNaCopiaSemMudarOObjetoInicialNemOsDeDentro()
+		{
+			CentroCusto centro = new CentroCusto();
+			centro.Endereco.Bairro = "Centro";
+			WKTextBox bairro = new WKTextBox();
+			FormDataBinder binder = new FormDataBinder();
+			binder.SetBindProperty(bairro, "Endereco.Bairro");
+			RegistroEditor editor = new RegistroEditor();
+			editor.MostraRegistros += delegate(object sender, RegistroEventArgs e) { binder.Mostra(e.Registros); };
+			editor.RecuperaRegistros += delegate(object sender, RegistroEventArgs e) { binder.Recupera(e.Registros); };
+			editor.EditaRegistros(centro);
+			bairro.Text = "Trindade";
+			editor.Recupera();
+			Assert.Equal("Trindade", ((CentroCusto)editor.Selecionados[0].Editado).Endereco.Bairro);
+			Assert.Equal("Centro", centro.Endereco.Bairro);
+		}
 	}
 }
