@@ -5,6 +5,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
+using System.Reflection;
+using System.Security;
 using Microsoft.Win32;
 using RadarRemotoService;
 using Xunit;
@@ -47,13 +49,28 @@ namespace Radar.Tests.RadarRemotoService
 			return mensagens;
 		}
 
+		static void Descartado(object sender, EventArgs e) { }
+
 		[Fact]
 		public void ServicoPublicaTiposExportadosEParaAoFinal()
 		{
 			string mensagens = Instalacao("ok");
-			int porta = PortaLivre();
-			string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wk.radar.remoting.config"));
-			File.WriteAllText(Path.Combine(mensagens, "wk.radar.remoting.config"), config.Replace("port=\"9000\"", "port=\"" + porta + "\""));
+			int porta = PortaLivre(), porta2 = porta;
+			// DF publica o Eco do exemplo; CN, o próprio serviço; as versões dos dois ficam na pasta do DF
+			string bin = AppDomain.CurrentDomain.BaseDirectory, df = Path.Combine(mensagens, "DF"), cn = Path.Combine(mensagens, "CN");
+			string tipos = File.ReadAllText(Path.Combine(bin, "wk.radar.remoting.exportedtypes.config"));
+			Directory.CreateDirectory(df);
+			Directory.CreateDirectory(cn);
+			File.WriteAllText(Path.Combine(df, "wk.radar.remoting.exportedtypes.config"), tipos);
+			File.WriteAllText(Path.Combine(cn, "wk.radar.remoting.exportedtypes.config"), tipos.Replace("RadarRemotoExemplo.Eco, RadarRemotoExemplo", "RadarRemotoService.RadarRemoto, RadarRemotoService"));
+			File.WriteAllText(Path.Combine(df, "ELDETEC.Radar.AssemblyVersion.Config"), File.ReadAllText(Path.Combine(bin, "ELDETEC.Radar.AssemblyVersion.Config")).Replace("<assembly ", "<assembly module=\"CN\" version=\"0.0.0.0\" /><assembly "));
+			RegistryKey k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ELDETEC Sistemas");
+			k.CreateSubKey("Radar Empresarial").SetValue("Path", df);
+			k.CreateSubKey("Radar Contábil").SetValue("Path", cn);
+			k.Close();
+			string config = File.ReadAllText(Path.Combine(bin, "wk.radar.remoting.config"));
+			File.WriteAllText(Path.Combine(mensagens, "wk.radar.remoting.config"), config.Replace("port=\"9000\"", "port=\"" + porta + "\"")
+				.Replace("</published>", "<modulo name=\"CN\" channel=\"Tcp\" port=\"" + porta2 + "\" activation=\"Singleton\" /></published>"));
 
 			Servico servico = new Servico();
 			servico.Inicia();
@@ -63,15 +80,22 @@ namespace Radar.Tests.RadarRemotoService
 				RadarRemotoExemplo.Eco eco = (RadarRemotoExemplo.Eco)Activator.GetObject(typeof(RadarRemotoExemplo.Eco), url);
 				Assert.True(RemotingServices.IsTransparentProxy(eco));
 				Assert.StartsWith("olá (processo ", eco.Responde("olá"));
+				RadarRemoto remoto = (RadarRemoto)Activator.GetObject(typeof(RadarRemoto), "tcp://127.0.0.1:" + porta2 + "/RadarRemotoService.RadarRemoto");
+				Assert.Equal("Radar Remoto", remoto.ServiceName);
+				// o serviço não desserializa delegados nem referências a objetos vindos do cliente
+				Assert.Throws<SecurityException>(() => remoto.Disposed += Descartado);
 			}
 			finally
 			{
 				servico.Para();
 			}
 			Assert.Null(ChannelServices.GetChannel("tcp"));
-			TcpListener livre = new TcpListener(IPAddress.Loopback, porta);
-			livre.Start();
-			livre.Stop();
+			foreach (int p in new int[] { porta, porta2 })
+			{
+				TcpListener livre = new TcpListener(IPAddress.Loopback, p);
+				livre.Start();
+				livre.Stop();
+			}
 		}
 
 		[Theory]
@@ -105,7 +129,7 @@ namespace Radar.Tests.RadarRemotoService
 			CompilerParameters parametros = new CompilerParameters();
 			parametros.OutputAssembly = Path.Combine(pasta, "Publicado.dll");
 			CompilerResults compilado = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(parametros,
-				"public class Dobrador : System.MarshalByRefObject { public int Dobro(int x) { return 2 * x; } }");
+				"public class Dobrador : System.MarshalByRefObject { public int Dobro(int x) { return 2 * x; } public int DobroDe(System.Func<int> f) { return 2 * f(); } }");
 			Assert.Empty(compilado.Errors);
 
 			ObjectPublisher publicador = new ObjectPublisher();
@@ -119,6 +143,10 @@ namespace Radar.Tests.RadarRemotoService
 				Assert.Equal("Dobrador", publicado.FullName);
 				object remoto = Activator.GetObject(publicado, "tcp://127.0.0.1:" + publicador.Port + "/Dobrador");
 				Assert.Equal(42, publicado.GetMethod("Dobro").Invoke(remoto, new object[] { 21 }));
+				// delegados vindos do cliente não são desserializados
+				Func<int> vinteUm = delegate { return 21; };
+				Exception e = Assert.Throws<TargetInvocationException>(() => publicado.GetMethod("DobroDe").Invoke(remoto, new object[] { vinteUm }));
+				Assert.IsType<SecurityException>(e.InnerException);
 			}
 			finally
 			{

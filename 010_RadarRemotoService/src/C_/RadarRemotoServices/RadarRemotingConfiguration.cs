@@ -190,7 +190,7 @@ namespace RadarRemotoService
 			{
 				// Server sinks require custom configuration
 				BinaryServerFormatterSinkProvider serverSinkProvider = new BinaryServerFormatterSinkProvider();
-				serverSinkProvider.TypeFilterLevel = TypeFilterLevel.Full;
+				serverSinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
 
 				//Client sinks require custom configuration
 				BinaryClientFormatterSinkProvider clientSink = new BinaryClientFormatterSinkProvider();

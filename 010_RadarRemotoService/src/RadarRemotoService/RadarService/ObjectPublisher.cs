@@ -251,7 +251,7 @@ namespace RadarRemotoService
 			if (typesToPublish.Length > 0)
 			{
 				BinaryServerFormatterSinkProvider sinkProvider = new BinaryServerFormatterSinkProvider();
-				sinkProvider.TypeFilterLevel = TypeFilterLevel.Full;
+				sinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
 				BinaryClientFormatterSinkProvider provider2 = new BinaryClientFormatterSinkProvider();
 				IDictionary properties = new Hashtable();
 				properties["port"] = this.Port;
