@@ -55,8 +55,8 @@ namespace Radar.Tests.RadarRemotoService
 		public void ServicoPublicaTiposExportadosEParaAoFinal()
 		{
 			string mensagens = Instalacao("ok");
-			int porta = PortaLivre(), porta2 = porta;
-			// DF publica o Eco do exemplo; CN, o próprio serviço; as versões dos dois ficam na pasta do DF
+			int porta = PortaLivre(), porta2 = PortaLivre();
+			// DF publica o Eco do exemplo; CN, noutra porta, o próprio serviço; as versões dos dois ficam na pasta do DF
 			string bin = AppDomain.CurrentDomain.BaseDirectory, df = Path.Combine(mensagens, "DF"), cn = Path.Combine(mensagens, "CN");
 			string tipos = File.ReadAllText(Path.Combine(bin, "wk.radar.remoting.exportedtypes.config"));
 			Directory.CreateDirectory(df);
@@ -89,9 +89,9 @@ namespace Radar.Tests.RadarRemotoService
 			{
 				servico.Para();
 			}
-			Assert.Null(ChannelServices.GetChannel("tcp"));
 			foreach (int p in new int[] { porta, porta2 })
 			{
+				Assert.Null(ChannelServices.GetChannel("tcp" + p));
 				TcpListener livre = new TcpListener(IPAddress.Loopback, p);
 				livre.Start();
 				livre.Stop();
@@ -117,7 +117,7 @@ namespace Radar.Tests.RadarRemotoService
 				Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null);
 			}
 
-			Assert.Null(ChannelServices.GetChannel("tcp"));
+			Assert.Empty(ChannelServices.RegisteredChannels);
 			string[] entradas = Directory.GetFiles(log, "*.log", SearchOption.AllDirectories);
 			Assert.Contains("Configuração remota adiada", File.ReadAllText(Assert.Single(entradas)));
 		}

@@ -201,14 +201,18 @@ namespace RadarRemotoService
 					IDictionary cfgChannel;
 					cfgChannel = new Hashtable();
 					cfgChannel["port"] = port;
+					cfgChannel["name"] = "http" + port;
 
 					HttpChannel httpChannel = new HttpChannel(cfgChannel, clientSink, serverSinkProvider);
+					// o canal deixa o despacho no fim da cadeia do provedor; o próximo canal monta a sua de novo
+					serverSinkProvider.Next = null;
 					try
 					{
 						ChannelServices.RegisterChannel(httpChannel, false);
 					}
 					catch (RemotingException re)
 					{
+						httpChannel.StopListening(null);
 						WriteLog ("Falha ao registrar canais de comunicação." + re.ToString() + Environment.NewLine + "Configuração remota adiada.", EventLogEntryType.Error);
 						throw re;
 					}
@@ -223,14 +227,18 @@ namespace RadarRemotoService
 					IDictionary cfgChannel;
 					cfgChannel = new Hashtable();
 					cfgChannel["port"] = port;
+					cfgChannel["name"] = "tcp" + port;
 
 					TcpChannel tcpChannel = new TcpChannel(cfgChannel, clientSink, serverSinkProvider);
+					// o canal deixa o despacho no fim da cadeia do provedor; o próximo canal monta a sua de novo
+					serverSinkProvider.Next = null;
 					try
 					{
 						ChannelServices.RegisterChannel(tcpChannel, false);
 					}
 					catch (RemotingException re)
 					{
+						tcpChannel.StopListening(null);
 						WriteLog ("Falha ao registrar canais de comunicação." + re.ToString() + Environment.NewLine + "Configuração remota adiada.", EventLogEntryType.Error);
 						throw re;
 					}
