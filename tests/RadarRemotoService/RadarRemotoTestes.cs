@@ -141,6 +141,7 @@ namespace Radar.Tests.RadarRemotoService
 			{
 				publicador.Publish();
 				Assert.Equal("Dobrador", publicado.FullName);
+				Assert.Contains(pasta, AppDomain.CurrentDomain.SetupInformation.PrivateBinPath);
 				object remoto = Activator.GetObject(publicado, "tcp://127.0.0.1:" + publicador.Port + "/Dobrador");
 				Assert.Equal(42, publicado.GetMethod("Dobro").Invoke(remoto, new object[] { 21 }));
 				// delegados vindos do cliente não são desserializados

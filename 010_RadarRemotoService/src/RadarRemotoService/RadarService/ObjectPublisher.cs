@@ -180,8 +180,7 @@ namespace RadarRemotoService
 					{
 						continue;
 					}
-					System.AppDomainSetup setupInformation = AppDomain.CurrentDomain.SetupInformation;
-					setupInformation.PrivateBinPath = setupInformation.PrivateBinPath + ";" + p;
+					AppDomain.CurrentDomain.AppendPrivatePath(p);
 					this.GetTypesToPublishInFolder(p, ref result);
 				}
 			}
