@@ -176,7 +176,7 @@ namespace RadarRemotoService
 				foreach (string str2 in this.PublishedAssembliesFolders)
 				{
 					string p = str2;
-					if (!Directory.Exists(p) && !Directory.Exists(p = path + @"\" + p))
+					if (!Directory.Exists(p) && !Directory.Exists(p = Path.Combine(path, p)))
 					{
 						continue;
 					}
