@@ -25,9 +25,8 @@ namespace RadarRemotoService
 			{
 				if (System.IO.File.Exists(fileName))
 				{
-					FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-					configDocument.Load(file);
-					file.Close();
+					using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+						configDocument.Load(file);
 					System.Xml.XmlElement elementSis = configDocument["wk"];
 					if (elementSis!=null)
 					{
