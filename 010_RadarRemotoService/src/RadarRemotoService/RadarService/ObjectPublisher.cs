@@ -176,12 +176,11 @@ namespace RadarRemotoService
 				foreach (string str2 in this.PublishedAssembliesFolders)
 				{
 					string p = str2;
-					if (!Directory.Exists(p) && !Directory.Exists(p = path + @"\" + p))
+					if (!Directory.Exists(p) && !Directory.Exists(p = Path.Combine(path, p)))
 					{
 						continue;
 					}
-					System.AppDomainSetup setupInformation = AppDomain.CurrentDomain.SetupInformation;
-					setupInformation.PrivateBinPath = setupInformation.PrivateBinPath + ";" + p;
+					AppDomain.CurrentDomain.AppendPrivatePath(p);
 					this.GetTypesToPublishInFolder(p, ref result);
 				}
 			}
@@ -251,7 +250,7 @@ namespace RadarRemotoService
 			if (typesToPublish.Length > 0)
 			{
 				BinaryServerFormatterSinkProvider sinkProvider = new BinaryServerFormatterSinkProvider();
-				sinkProvider.TypeFilterLevel = TypeFilterLevel.Full;
+				sinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
 				BinaryClientFormatterSinkProvider provider2 = new BinaryClientFormatterSinkProvider();
 				IDictionary properties = new Hashtable();
 				properties["port"] = this.Port;
