@@ -36,9 +36,7 @@ namespace WK.Radar.Windows
 			info.UseShellExecute = false;
 			if (RadarInstance.TemEmpresaAberta)
 				info.Arguments = "\"-E" + RadarInstance.EmpresaAtual.Codigo + "\"";
-			using (Process.Start(info))	// o programa segue aberto; só se libera o Process
-			{
-			}
+			Process.Start(info).Dispose();	// o programa segue aberto; só se libera o Process
 		}
 
 		/// <summary>
